@@ -1,0 +1,302 @@
+using System;
+using System.Text.RegularExpressions;
+using System.Collections;
+namespace org.structs.root.Logging {
+internal class STX_CAMEL_PARAMRunner18 : RegexRunner
+{
+	private const int Begin=0;
+	private const int CaptureCommand=1;
+	private const int ParamBody=2;
+	private const int CaptureParam=3;
+	private const int ParamLoop=4;
+	private const int TrailingSpace=5;
+	private const int Done=6;
+	private const int Fail=7;
+
+	protected override void Go()
+	{
+		STX_CAMEL_PARAMRunner18 runner=this;
+		String StringVin=runtext;
+		int RunnerTextEnd=runtextend;
+		int RunnerTextPos=runtextpos;
+		int[] Backtrack=runtrack;
+		int TrackPosition=runtrackpos;
+		int[] BackState=runstack;
+		int StatePos=runstackpos;
+		int CaptureIndex=0;
+		int CharPos=0;
+		int CharsLeft=0;
+		int LoopCount=0;
+		int LoopStart=0;
+		int Step=Begin;
+		while(true)
+		{
+			switch(Step)
+			{
+				case Begin:
+					runner.CheckTimeout();
+					Backtrack[--TrackPosition]=RunnerTextPos;
+					Backtrack[--TrackPosition]=0;
+					runner.CheckTimeout();
+					BackState[--StatePos]=RunnerTextPos;
+					Backtrack[--TrackPosition]=1;
+					runner.CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (StringVin[RunnerTextPos++] != '{'))
+					{
+						Step=Fail;
+						break;
+					}
+					runner.CheckTimeout();
+					BackState[--StatePos]=RunnerTextPos;
+					Backtrack[--TrackPosition]=1;
+					runner.CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\0\0\u0001\u0002")))
+					{
+						Step=Fail;
+						break;
+					}
+					runner.CheckTimeout();
+					CharsLeft=(CharPos=RunnerTextEnd - RunnerTextPos) + 1;
+					while(--CharsLeft > 0)
+					{
+						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\0\0\u0001\u0002"))
+						{
+							RunnerTextPos--;
+							break;
+						}
+					}
+					if(CharPos > CharsLeft)
+					{
+						Backtrack[--TrackPosition]=((CharPos - CharsLeft) - 1);
+						Backtrack[--TrackPosition]=RunnerTextPos - 1;
+						Backtrack[--TrackPosition]=2;
+					}
+					Step=CaptureCommand;
+					break;
+				case CaptureCommand:
+					runner.CheckTimeout();
+					CaptureIndex=BackState[StatePos++];
+					runner.Capture(1,CaptureIndex,RunnerTextPos);
+					Backtrack[--TrackPosition]=CaptureIndex;
+					Backtrack[--TrackPosition]=3;
+					runner.CheckTimeout();
+					BackState[--StatePos]=-1;
+					BackState[--StatePos]=0;
+					Backtrack[--TrackPosition]=4;
+					runner.CheckTimeout();
+					Step=ParamLoop;
+					break;
+				case ParamBody:
+					runner.CheckTimeout();
+					BackState[--StatePos]=RunnerTextPos;
+					Backtrack[--TrackPosition]=1;
+					runner.CheckTimeout();
+					CharsLeft=(CharPos=RunnerTextEnd - RunnerTextPos) + 1;
+					while(--CharsLeft > 0)
+					{
+						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],""))
+						{
+							RunnerTextPos--;
+							break;
+						}
+					}
+					if(CharPos > CharsLeft)
+					{
+						Backtrack[--TrackPosition]=((CharPos - CharsLeft) - 1);
+						Backtrack[--TrackPosition]=RunnerTextPos - 1;
+						Backtrack[--TrackPosition]=5;
+					}
+					Step=CaptureParam;
+					break;
+				case CaptureParam:
+					runner.CheckTimeout();
+					CaptureIndex=BackState[StatePos++];
+					runner.Capture(2,CaptureIndex,RunnerTextPos);
+					Backtrack[--TrackPosition]=CaptureIndex;
+					Backtrack[--TrackPosition]=3;
+					Step=ParamLoop;
+					break;
+				case ParamLoop:
+					runner.CheckTimeout();
+					LoopCount=BackState[StatePos++];
+					LoopStart=BackState[StatePos++];
+					Backtrack[--TrackPosition]=LoopStart;
+					if((LoopStart != RunnerTextPos || LoopCount < 0) && LoopCount < 1)
+					{
+						BackState[--StatePos]=RunnerTextPos;
+						BackState[--StatePos]=LoopCount + 1;
+						Backtrack[--TrackPosition]=6;
+						if((TrackPosition > 48) && (StatePos > 36))
+						{
+							Step=ParamBody;
+							break;
+						}
+						Backtrack[--TrackPosition]=7;
+						Step=Fail;
+						break;
+					}
+					Backtrack[--TrackPosition]=LoopCount;
+					Backtrack[--TrackPosition]=8;
+					Step=TrailingSpace;
+					break;
+				case TrailingSpace:
+					runner.CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\0\0\u0001d")))
+					{
+						Step=Fail;
+						break;
+					}
+					runner.CheckTimeout();
+					CaptureIndex=BackState[StatePos++];
+					runner.Capture(0,CaptureIndex,RunnerTextPos);
+					Backtrack[--TrackPosition]=CaptureIndex;
+					Backtrack[--TrackPosition]=3;
+					Step=Done;
+					break;
+				case Done:
+					runner.CheckTimeout();
+					runtextpos=RunnerTextPos;
+					return;
+				default:
+					runtrackpos=TrackPosition;
+					runstackpos=StatePos;
+					runner.EnsureStorage();
+					TrackPosition=runtrackpos;
+					StatePos=runstackpos;
+					Backtrack=runtrack;
+					BackState=runstack;
+					switch(Backtrack[TrackPosition++])
+					{
+						case 1:
+							runner.CheckTimeout();
+							StatePos++;
+							break;
+						case 2:
+							runner.CheckTimeout();
+							RunnerTextPos=Backtrack[TrackPosition++];
+							CharsLeft=Backtrack[TrackPosition++];
+							if(CharsLeft > 0)
+							{
+								Backtrack[--TrackPosition]=CharsLeft - 1;
+								Backtrack[--TrackPosition]=RunnerTextPos - 1;
+								Backtrack[--TrackPosition]=2;
+							}
+							Step=CaptureCommand;
+							break;
+						case 3:
+							runner.CheckTimeout();
+							BackState[--StatePos]=Backtrack[TrackPosition++];
+							runner.Uncapture();
+							break;
+						case 4:
+							runner.CheckTimeout();
+							StatePos += 2;
+							break;
+						case 5:
+							runner.CheckTimeout();
+							RunnerTextPos=Backtrack[TrackPosition++];
+							CharsLeft=Backtrack[TrackPosition++];
+							if(CharsLeft > 0)
+							{
+								Backtrack[--TrackPosition]=CharsLeft - 1;
+								Backtrack[--TrackPosition]=RunnerTextPos - 1;
+								Backtrack[--TrackPosition]=5;
+							}
+							Step=CaptureParam;
+							break;
+						case 6:
+							runner.CheckTimeout();
+							if((LoopCount=BackState[StatePos++] - 1) >= 0)
+							{
+								RunnerTextPos=BackState[StatePos++];
+								Backtrack[--TrackPosition]=LoopCount;
+								Backtrack[--TrackPosition]=8;
+								Step=TrailingSpace;
+								break;
+							}
+							BackState[StatePos]=Backtrack[TrackPosition++];
+							BackState[--StatePos]=LoopCount;
+							break;
+						case 7:
+							Step=ParamBody;
+							break;
+						case 8:
+							runner.CheckTimeout();
+							LoopCount=Backtrack[TrackPosition++];
+							BackState[--StatePos]=Backtrack[TrackPosition++];
+							BackState[--StatePos]=LoopCount;
+							break;
+						default:
+							runner.CheckTimeout();
+							RunnerTextPos=Backtrack[TrackPosition++];
+							Step=Done;
+							break;
+					}
+					break;
+			}
+		}
+	}
+
+	protected override bool FindFirstChar()
+	{
+		int StringOrginSize;
+		String StringVin=runtext;
+		int RunnerTextEnd=runtextend;
+		StringOrginSize=runtextpos + 0;
+		while(StringOrginSize < RunnerTextEnd)
+		{
+			if(StringVin[StringOrginSize] == '{')
+			{
+				runtextpos=StringOrginSize;
+				return true;
+			}
+			StringOrginSize+=1;
+		}
+		runtextpos=RunnerTextEnd;
+		return false;
+	}
+	protected override void InitTrackCount()
+	{
+		runtrackcount=12;
+	}
+	public STX_CAMEL_PARAMRunner18()
+	{
+	}
+}
+
+internal class STX_CAMEL_PARAMFactory18 : RegexRunnerFactory
+{
+	protected override RegexRunner CreateInstance()
+	{
+		return new STX_CAMEL_PARAMRunner18();
+	}
+	public STX_CAMEL_PARAMFactory18()
+	{
+	}
+}
+public class STX_CAMEL_PARAM : System.Text.RegularExpressions.Regex
+{
+	public STX_CAMEL_PARAM()
+	{
+		pattern="(?nx)\t\\{(?'cmd'\\p{Ll}+)(?'p1'[^\\s{]*)?\\s";
+		roptions=System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
+		internalMatchTimeout=new System.TimeSpan(System.Convert.ToInt64("-10000"));
+		factory=new STX_CAMEL_PARAMFactory18();
+		capnames=new System.Collections.Hashtable();
+		capnames.Add(@"0",0);
+		capnames.Add(@"cmd",1);
+		capnames.Add(@"p1",2);
+		capslist=new string[3];
+		capslist[0]="0";
+		capslist[1]="cmd";
+		capslist[2]="p1";
+		capsize=3;
+		InitializeReferences();
+	}
+	public STX_CAMEL_PARAM(System.TimeSpan matchTimeout) : this()
+	{
+		System.Text.RegularExpressions.Regex.ValidateMatchTimeout(matchTimeout);
+		internalMatchTimeout=matchTimeout;
+	}
+}
+}

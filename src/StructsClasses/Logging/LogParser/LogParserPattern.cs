@@ -1,0 +1,194 @@
+using System;
+using System.Text.RegularExpressions;
+
+namespace org.structs.root.Logging {
+
+// NAME_INLINE derives from Regex.
+
+    public class NAME_INLINE : Regex 
+    {
+        public NAME_INLINE() {
+            pattern = "\\{:[^\\d\\W]\\w*\\s";
+            roptions = RegexOptions.IgnorePatternWhitespace | RegexOptions.ExplicitCapture;
+            internalMatchTimeout = Regex.InfiniteMatchTimeout;
+            factory = new NAME_INLINEFactory13();
+            capsize = 1;
+            InitializeReferences();
+        }
+        
+        public NAME_INLINE(TimeSpan matchTimeout) {
+            ValidateMatchTimeout(matchTimeout);
+            pattern = "\\{:[^\\d\\W]\\w*\\s";
+            roptions = RegexOptions.IgnorePatternWhitespace | RegexOptions.ExplicitCapture;
+            internalMatchTimeout = matchTimeout;
+            this.factory = new NAME_INLINEFactory13();
+            capsize = 1;
+            InitializeReferences();
+        }
+    }
+
+    internal class NAME_INLINEFactory13 : RegexRunnerFactory
+    {
+        protected override RegexRunner CreateInstance()
+        {
+            return new NAME_INLINERunner13();
+        }
+    }
+
+    internal class NAME_INLINERunner13 : RegexRunner
+    {
+        protected override bool FindFirstChar()
+        {
+            string text = runtext;
+            int _pos = runtextpos + 1;
+
+            while (_pos < runtextend)
+            {
+                char ch = text[_pos];
+                if (ch == ':')
+                {
+                    if (text[_pos - 1] == '{')
+                    {
+                        runtextpos = _pos - 1;
+                        return true;
+                    }
+                    _pos += 1;
+                }
+                else if (ch == '{')
+                {
+                    _pos += 1;
+                }
+                else
+                {
+                    _pos += 2/* skip past matched character(s)*/;
+                }
+            }
+
+            runtextpos = runtextend;
+            return false;
+        }
+
+        protected override void InitTrackCount()
+        {
+            runtrackcount = 4;
+        }
+
+        protected override void Go()
+        {
+            var inputSpan = runtext;
+            int inputSpan_end = runtextend;
+            int pos = runtextpos;
+            int[] trackArray = runtrack;
+            int trackPos = runtrackpos;
+            int[] stackArray = runstack;
+            int stackPos = runstackpos;
+            CheckTimeout();
+
+            trackArray[--trackPos] = pos;
+            trackArray[--trackPos] = 0/* label*/;
+
+            CheckTimeout();
+            stackArray[--stackPos] = pos;
+            trackArray[--trackPos] = 1/* label*/;
+
+            bool matchWhitespace = false;
+            CheckTimeout();
+            if (2 <= inputSpan_end - pos &&
+                inputSpan[pos] == '{' &&
+                inputSpan[pos + 1] == ':')
+            {
+                pos += 2;
+
+                CheckTimeout();
+                if (pos < inputSpan_end && RegexRunner.CharInClass(inputSpan[pos++], ""))
+                {
+                    CheckTimeout();
+                    int available = inputSpan_end - pos;
+                    int remaining = available + 1;
+                    while (--remaining > 0)
+                    {
+                        char nextChar = inputSpan[pos++];
+                        if (!RegexRunner.CharInClass(nextChar,
+                                    ""))
+                        {
+                            pos--;
+                            break;
+                        }
+                    }
+
+                    if (available > remaining)
+                    {
+// Remember how many characters the loop may give back.
+                        trackArray[--trackPos] = available - remaining - 1;
+                        trackArray[--trackPos] = pos - 1;
+                        trackArray[--trackPos] = 2/* label*/;
+                    }
+
+                    matchWhitespace = true;
+                }
+            }
+
+            while (true)
+            {
+                if (matchWhitespace)
+                {
+                    CheckTimeout();
+                    if (pos < inputSpan_end && RegexRunner.CharInClass(inputSpan[pos++], "\0\0\u0001d"))
+                    {
+                        CheckTimeout();
+                        int capturepos = stackArray[stackPos++];
+                        Capture(0, capturepos, pos);
+                        trackArray[--trackPos] = capturepos;
+                        trackArray[--trackPos] = 3/* label*/;
+                        break;
+                    }
+                    matchWhitespace = false;
+                }
+
+                runtrackpos = trackPos;
+                runstackpos = stackPos;
+                EnsureStorage();
+                trackPos = runtrackpos;
+                stackPos = runstackpos;
+                trackArray = runtrack;
+                stackArray = runstack;
+                switch (trackArray[trackPos++])
+                {
+                    case 1:
+                        CheckTimeout();
+                        stackPos++;
+                        break;
+
+                    case 2:
+                        CheckTimeout();
+                        pos = trackArray[trackPos++];
+                        int count = trackArray[trackPos++];
+                        if (count > 0)
+                        {
+                            trackArray[--trackPos] = count - 1;
+                            trackArray[--trackPos] = pos - 1;
+                            trackArray[--trackPos] = 2/* label*/;
+                        }
+                        matchWhitespace = true;
+                        break;
+
+                    case 3:
+                        CheckTimeout();
+                        stackArray[--stackPos] = trackArray[trackPos++];
+                        Uncapture();
+                        break;
+
+                    default:
+                        CheckTimeout();
+                        pos = trackArray[trackPos++];
+                        CheckTimeout();
+                        runtextpos = pos;
+                        return;
+                }
+            }
+
+            CheckTimeout();
+            runtextpos = pos;
+        }
+    }
+}
