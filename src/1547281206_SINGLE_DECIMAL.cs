@@ -166,7 +166,7 @@ internal class SINGLE_DECIMALRunner19 : RegexRunner
 							runner.CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							CharPos=Backtrack[TrackPosition++];
-							if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],""))
+							if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\u0001\u0002\u0001{|d"))
 							{
 								break;
 							}

@@ -94,7 +94,7 @@ internal class STX_CAMEL_PARAMRunner18 : RegexRunner
 					CharsLeft=(CharPos=RunnerTextEnd - RunnerTextPos) + 1;
 					while(--CharsLeft > 0)
 					{
-						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],""))
+						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\u0001\u0002\u0001{|d"))
 						{
 							RunnerTextPos--;
 							break;

@@ -127,7 +127,7 @@ namespace org.structs.root.Logging {
 
                     case AfterPunctuation:
                         CheckTimeout();
-                        if (runtextpos <= runtextbeg || !CharInClass(runtext[--runtextpos], ""))
+                        if (runtextpos <= runtextbeg || !CharInClass(runtext[--runtextpos], "\0\0\u000B\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0d"))
                         {
                             step = Backtrack;
                             continue;
@@ -187,7 +187,7 @@ namespace org.structs.root.Logging {
                         runtrack[--runtrackpos] = runtextpos;
                         runtrack[--runtrackpos] = 10;
                         CheckTimeout();
-                        if (runtextpos >= runtextend || !CharInClass(runtext[runtextpos++], ""))
+                        if (runtextpos >= runtextend || !CharInClass(runtext[runtextpos++], "\0\0\u000A\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                         {
                             step = Backtrack;
                             continue;

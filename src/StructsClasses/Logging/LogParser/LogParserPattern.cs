@@ -100,7 +100,7 @@ namespace org.structs.root.Logging {
                 pos += 2;
 
                 CheckTimeout();
-                if (pos < inputSpan_end && RegexRunner.CharInClass(inputSpan[pos++], ""))
+                if (pos < inputSpan_end && RegexRunner.CharInClass(inputSpan[pos++], "\u0001\0\u000B\u0009\0\uFFFE\uFFFC\uFFFB\uFFFD\uFFFF\uFFFA\uFFF7\uFFED\0"))
                 {
                     CheckTimeout();
                     int available = inputSpan_end - pos;
@@ -109,7 +109,7 @@ namespace org.structs.root.Logging {
                     {
                         char nextChar = inputSpan[pos++];
                         if (!RegexRunner.CharInClass(nextChar,
-                                    ""))
+                                    "\0\0\u000A\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                         {
                             pos--;
                             break;
