@@ -66,7 +66,7 @@ namespace org.structs.root.Logging
 
                     case 2:
                         CheckTimeout();
-                        if (runtextpos >= runtextend || !CharInClass(runtext[runtextpos++], "\0\0\0\0\0\0\0\0᯿")) { state = Backtrack; break; }
+                        if (runtextpos >= runtextend || !CharInClass(runtext[runtextpos++], "\u0001\u0004\0\"#\\]")) { state = Backtrack; break; }
                         state = 3;
                         break;
 
@@ -123,7 +123,7 @@ namespace org.structs.root.Logging
 
                     case 7:
                         CheckTimeout();
-                        if (runtextpos >= runtextend || !CharInClass(runtext[runtextpos++], "\0\0\0\0\0\0\0\0᯿")) { state = Backtrack; break; }
+                        if (runtextpos >= runtextend || !CharInClass(runtext[runtextpos++], "\u0001\u0004\0'(\\]")) { state = Backtrack; break; }
                         state = 8;
                         break;
 
@@ -180,7 +180,7 @@ namespace org.structs.root.Logging
 
                     case 12:
                         CheckTimeout();
-                        if (runtextpos >= runtextend || !CharInClass(runtext[runtextpos++], "4᯿")) { state = Backtrack; break; }
+                        if (runtextpos >= runtextend || !CharInClass(runtext[runtextpos++], "\u0001\u0004\0\\]`a")) { state = Backtrack; break; }
                         state = 13;
                         break;
 
@@ -831,6 +831,34 @@ namespace org.structs.root.Logging
         protected override void InitTrackCount()
         {
 	   runtrackcount = 64;
+        }
+    }
+
+    internal class SQLFactory113 : RegexRunnerFactory
+    {
+        protected override RegexRunner CreateInstance()
+        {
+            return new SQLRunner113();
+        }
+    }
+
+    public class SQL : Regex
+    {
+        public SQL()
+        {
+            this.pattern = "(\"(\\\\.|[^\"\\\\])*\"|'(\\\\.|[^'\\\\])*'|`(\\\\.|[^`\\\\])*`|\\s?(\\#|--\\ )[^\\n]*(?=[\\r\\n])|/\\*([^*]|\\*(?!/))*\\*/|([^\"';`](?!--\\ |\\#|/\\*))*([^\"';`](?=--\\ |\\#|/\\*))?)*";
+            this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
+            this.internalMatchTimeout = System.TimeSpan.FromTicks(-10000L);
+            this.factory = new SQLFactory113();
+            this.capsize = 1;
+            InitializeReferences();
+        }
+
+        public SQL(System.TimeSpan matchTimeout)
+            : this()
+        {
+            Regex.ValidateMatchTimeout(matchTimeout);
+            this.internalMatchTimeout = matchTimeout;
         }
     }
 }

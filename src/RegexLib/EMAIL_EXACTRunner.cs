@@ -87,13 +87,13 @@ namespace org.structs.root.Logging
                         track[--trackPos] = pos;
                         track[--trackPos] = 3;
                         if (!MatchChar(text, ref pos, textEnd, '"') ||
-                            !MatchRun(text, ref pos, textEnd, 1, ""))
+                            !MatchRun(text, ref pos, textEnd, 1, "\0\u0002\u000B-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0d"))
                         {
                             step = Step.Backtrack;
                             break;
                         }
                         max = textEnd - pos;
-                        count = MatchGreedy(text, ref pos, max, "");
+                        count = MatchGreedy(text, ref pos, max, "\0\u0002\u000B-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0d");
                         PushGreedy(track, ref trackPos, max, count, pos, 4);
                         step = Step.QuotedClose;
                         break;
@@ -105,13 +105,13 @@ namespace org.structs.root.Logging
                     case Step.DotAtom:
                         track[--trackPos] = pos;
                         track[--trackPos] = 5;
-                        if (!MatchRun(text, ref pos, textEnd, 1, ""))
+                        if (!MatchRun(text, ref pos, textEnd, 1, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                         {
                             step = Step.Backtrack;
                             break;
                         }
                         max = textEnd - pos;
-                        count = MatchGreedy(text, ref pos, max, "");
+                        count = MatchGreedy(text, ref pos, max, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0");
                         PushGreedy(track, ref trackPos, max, count, pos, 6);
                         step = Step.DotAtomLoop;
                         break;
@@ -124,13 +124,13 @@ namespace org.structs.root.Logging
 
                     case Step.DotAtomPart:
                         if (!MatchChar(text, ref pos, textEnd, '.') ||
-                            !MatchRun(text, ref pos, textEnd, 1, ""))
+                            !MatchRun(text, ref pos, textEnd, 1, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                         {
                             step = Step.Backtrack;
                             break;
                         }
                         max = textEnd - pos;
-                        count = MatchGreedy(text, ref pos, max, "");
+                        count = MatchGreedy(text, ref pos, max, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0");
                         PushGreedy(track, ref trackPos, max, count, pos, 7);
                         step = Step.DotAtomCheck;
                         break;
@@ -160,26 +160,26 @@ namespace org.structs.root.Logging
 
                     case Step.QuotedPair:
                         if (!MatchChar(text, ref pos, textEnd, '"') ||
-                            !MatchRun(text, ref pos, textEnd, 1, ""))
+                            !MatchRun(text, ref pos, textEnd, 1, "\0\u0002\u000B-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0d"))
                         {
                             step = Step.Backtrack;
                             break;
                         }
                         max = textEnd - pos;
-                        count = MatchGreedy(text, ref pos, max, "");
+                        count = MatchGreedy(text, ref pos, max, "\0\u0002\u000B-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0d");
                         PushGreedy(track, ref trackPos, max, count, pos, 11);
                         step = Step.QuotedPairClose;
                         break;
 
                     case Step.QuotedPairClose:
                         if (!MatchChar(text, ref pos, textEnd, '"') ||
-                            !MatchRun(text, ref pos, textEnd, 1, ""))
+                            !MatchRun(text, ref pos, textEnd, 1, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                         {
                             step = Step.Backtrack;
                             break;
                         }
                         max = textEnd - pos;
-                        count = MatchGreedy(text, ref pos, max, "");
+                        count = MatchGreedy(text, ref pos, max, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0");
                         PushGreedy(track, ref trackPos, max, count, pos, 12);
                         step = Step.QuotedPairLoop;
                         break;
@@ -192,13 +192,13 @@ namespace org.structs.root.Logging
 
                     case Step.QuotedPairPart:
                         if (!MatchChar(text, ref pos, textEnd, '.') ||
-                            !MatchRun(text, ref pos, textEnd, 1, ""))
+                            !MatchRun(text, ref pos, textEnd, 1, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                         {
                             step = Step.Backtrack;
                             break;
                         }
                         max = textEnd - pos;
-                        count = MatchGreedy(text, ref pos, max, "");
+                        count = MatchGreedy(text, ref pos, max, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0");
                         PushGreedy(track, ref trackPos, max, count, pos, 13);
                         step = Step.QuotedPairCheck;
                         break;
@@ -238,13 +238,13 @@ namespace org.structs.root.Logging
                         break;
 
                     case Step.SubdomainPart:
-                        if (!MatchRun(text, ref pos, textEnd, 1, ""))
+                        if (!MatchRun(text, ref pos, textEnd, 1, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                         {
                             step = Step.Backtrack;
                             break;
                         }
                         max = textEnd - pos;
-                        count = MatchGreedy(text, ref pos, max, "");
+                        count = MatchGreedy(text, ref pos, max, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0");
                         PushGreedy(track, ref trackPos, max, count, pos, 16);
                         step = Step.SubdomainDot;
                         break;
@@ -277,13 +277,13 @@ namespace org.structs.root.Logging
                         break;
 
                     case Step.DomainLabel:
-                        if (!MatchRun(text, ref pos, textEnd, 1, ""))
+                        if (!MatchRun(text, ref pos, textEnd, 1, "\0\0\u000A\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                         {
                             step = Step.Backtrack;
                             break;
                         }
                         max = Math.Min(textEnd - pos, 66);
-                        count = MatchGreedy(text, ref pos, max, "");
+                        count = MatchGreedy(text, ref pos, max, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0");
                         PushGreedy(track, ref trackPos, max, count, pos, 19);
                         step = Step.TopLevel;
                         break;
@@ -874,7 +874,7 @@ namespace org.structs.root.Logging
                 bool found = false;
                 while (remaining-- > 0)
                 {
-                    if (RegexRunner.CharInClass(text[pos++], ""))
+                    if (RegexRunner.CharInClass(text[pos++], "\0\u0006\u000A\"#-.@A\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                     {
                         pos--;
                         found = true;
@@ -891,6 +891,34 @@ namespace org.structs.root.Logging
         protected override void InitTrackCount()
         {
             this.runtrackcount = 52;
+        }
+    }
+
+    internal class EMAIL_EXACTFactory27 : System.Text.RegularExpressions.RegexRunnerFactory
+    {
+        protected override System.Text.RegularExpressions.RegexRunner CreateInstance()
+        {
+            return new EMAIL_EXACTRunner27();
+        }
+    }
+
+    public class EMAIL_EXACT : System.Text.RegularExpressions.Regex
+    {
+        public EMAIL_EXACT()
+        {
+            this.pattern = "\\b((\"[\\w-\\s]+\")|([\\w-]+(?:\\.[\\w-]+)*)|(\"[\\w-\\s]+\")([\\w-]+(?:\\.[\\w-]+)*))(@((?:[\\w-]+\\.)*\\w[\\w-]{0,66})\\.([a-zA-Z]{2,6}(?:\\.[a-zA-Z]{2})?)$)|(@\\[?((25[0-5]\\.|2[0-4][0-9]\\.|1[0-9]{2}\\.|[0-9]{1,2}\\.))((25[0-5]|2[0-4][0-9]|1[0-9]{2}|[0-9]{1,2})\\.){2}(25[0-5]|2[0-4][0-9]|1[0-9]{2}|[0-9]{1,2})\\]?$)";
+            this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
+            this.internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            this.factory = new EMAIL_EXACTFactory27();
+            this.capsize = 1;
+            InitializeReferences();
+        }
+
+        public EMAIL_EXACT(TimeSpan matchTimeout)
+            : this()
+        {
+            Regex.ValidateMatchTimeout(matchTimeout);
+            this.internalMatchTimeout = matchTimeout;
         }
     }
 }

@@ -92,6 +92,8 @@ namespace RegexLib.Tests
         [InlineData("XML_TAG", "<ns:a x='1' y=\"2\">text</ns:a>", "<ns:a x='1' y=\"2\">", "</ns:a>")]
         [InlineData("DATE_ISO", "due 2024-01-31, paid 20240205", "2024-01-31", "20240205")]
         [InlineData("PASS_WORD", "Passw0rd!", "Passw0rd")]
+        [InlineData("EMAIL_EXACT", "say:k\"Ann Lee\"ann.lee@x-y.org\n", "\"Ann Lee\"ann.lee@x-y.org")]
+        [InlineData("SQL", "select 1; select 'a;b' from t -- c;x\n; x", "select 1", "", " select 'a;b' from t -- c;x\n", "", " x", "")]
         public void Finds_its_kind_of_text(string name, string input, params string[] expected)
         {
             Assert.Equal(expected, Create(name).Matches(input).Select(m => m.Value));
@@ -189,6 +191,21 @@ namespace RegexLib.Tests
         [InlineData("PASS_WORD", "1234567890abcdefghijklmnopqABC!")]
         [InlineData("PASS_WORD", "Aa1!    ")]
         [InlineData("PASS_WORD", "x\nPassw0rd!")]
+        [InlineData("EMAIL_EXACT", "john.doe@mail.example.co.uk")]
+        [InlineData("EMAIL_EXACT", "to:x\"a b\"@host.info")]
+        [InlineData("EMAIL_EXACT", "say \"Ann Lee\"ann.lee@x-y.org\n")]
+        [InlineData("EMAIL_EXACT", "ip @[192.168.100.255]")]
+        [InlineData("EMAIL_EXACT", "x@y.ab.cd.ef")]
+        [InlineData("EMAIL_EXACT", "@256.1.1.1")]
+        [InlineData("EMAIL_EXACT", "@[10.0.99.7")]
+        [InlineData("EMAIL_EXACT", "bad@domain.c")]
+        [InlineData("SQL", "insert into `t;1` values (\"x\\\";y\", 'it\\'s');drop")]
+        [InlineData("SQL", "a /* x; * / ; */ b # h;\r\n;")]
+        [InlineData("SQL", "x-- y;z")]
+        [InlineData("SQL", "'unterminated;still\";x")]
+        [InlineData("SQL", ";;")]
+        [InlineData("SQL", "\"a\\\nb\";c")]
+        [InlineData("SQL", "a#b\n-- c;\n;d")]
         public void Own_runner_matches_as_the_engine_does(string name, string input)
         {
             Regex regex = Create(name);
