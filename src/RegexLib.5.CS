@@ -3,6 +3,84 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 
 namespace org.structs.root.Logging {
+    internal class IP_ADDRESSRunner50 : RegexRunner {
+        private int matchEnd;
+
+        protected override void Go() {
+            int originalpos = runtextpos;
+            CheckTimeout();
+
+            if (IsBoundary(originalpos, runtextbeg, runtextend) && MatchDotted(originalpos, 3))
+            {
+                Capture(0, originalpos, matchEnd);
+                runtextpos = matchEnd;
+                return;
+            }
+            runtextpos = originalpos;
+        }
+
+        // (?:\d{1,3}\.){remaining}\d{1,3}\b
+        private bool MatchDotted(int pos, int remaining) {
+            foreach (int end in DigitEnds(pos))
+            {
+                CheckTimeout();
+                if (remaining == 0)
+                {
+                    if (IsBoundary(end, runtextbeg, runtextend))
+                    {
+                        matchEnd = end;
+                        return true;
+                    }
+                }
+                else if (end < runtextend && runtext[end] == '.' && MatchDotted(end + 1, remaining - 1))
+                    return true;
+            }
+            return false;
+        }
+
+        // \d{1,3}, end positions in backtracking order
+        private List<int> DigitEnds(int pos) {
+            string text = runtext;
+            int textEnd = runtextend;
+            List<int> ends = new List<int>();
+
+            int count = 0;
+            while (count < 3 && pos + count < textEnd && CharInClass(text[pos + count], "\0\0\u0001\t"))
+                count++;
+            for (; count > 0; count--)
+                ends.Add(pos + count);
+            return ends;
+        }
+
+        protected override bool FindFirstChar() {
+            int pos = runtextpos;
+            string s = runtext;
+            int need = runtextend - pos;
+            if (need > 0)
+            {
+                do
+                {
+                    if (CharInClass(s[pos++],"\0\0\u0001\t"))
+                    {
+                        pos--;
+                        runtextpos = pos;
+                        return true;
+                    }
+                } while(--need > 0);
+                runtextpos = pos;
+            }
+            return false;
+        }
+        protected override void InitTrackCount() {
+        	runtrackcount=5;
+        }
+    }
+
+    internal class IP_ADDRESSFactory50 : RegexRunnerFactory {
+    	protected override RegexRunner CreateInstance()
+    		{ return new IP_ADDRESSRunner50();}
+    }
+
     public class IP_ADDRESS : Regex {
         public IP_ADDRESS() {
             pattern = "\\b(?:\\d{1,3}\\.){3}\\d{1,3}\\b";
