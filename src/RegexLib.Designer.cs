@@ -3,12 +3,260 @@ namespace org.structs.root.Logging {
     using System.Text.RegularExpressions;
     
     
+    internal class URLRunner31 : RegexRunner {
+
+        private const string FirstCharClass = "\0\u0004\0fghi";
+        private const string AlphaNumericClass = "\0\u0006\00:A[a{";
+        private const string HostClass = "\0\u0002\n-/\0\u0002\u0004\u0005\u0003\u0001\u0006\t\u0013\0";
+        private const string DigitClass = "\0\u0002\00:";
+        private const string PathClass = "\0\u0012\0#(+:=>?@A[\\]_`a{~\u007F";
+
+        private const int StepStart = 0;
+        private const int StepLetterF = 1;
+        private const int StepLettersTp = 2;
+        private const int StepSchemeSeparator = 3;
+        private const int StepHostEnd = 4;
+        private const int StepPort = 5;
+        private const int StepPath = 6;
+        private const int StepCapture = 7;
+        private const int StepBacktrack = 8;
+        
+        protected override void Go() {
+            string text = runtext;
+            int textBeg = runtextbeg;
+            int textEnd = runtextend;
+            int pos = runtextpos;
+            int step = StepStart;
+            while (true) {
+                CheckTimeout();
+                switch (step) {
+                    case StepStart: {
+                        runtrack[--runtrackpos] = pos;
+                        runtrack[--runtrackpos] = 0;
+                        runstack[--runstackpos] = pos;
+                        runtrack[--runtrackpos] = 1;
+                        if (!IsBoundary(pos, textBeg, textEnd)) {
+                            step = StepBacktrack;
+                            break;
+                        }
+                        runtrack[--runtrackpos] = pos;
+                        runtrack[--runtrackpos] = 2;
+                        if (2 > textEnd - pos || text[pos] != 'h' || text[pos + 1] != 't') {
+                            step = StepBacktrack;
+                            break;
+                        }
+                        pos += 2;
+                        step = StepLettersTp;
+                        break;
+                    }
+                    case StepLetterF: {
+                        if (pos >= textEnd || text[pos++] != 'f') {
+                            step = StepBacktrack;
+                            break;
+                        }
+                        step = StepLettersTp;
+                        break;
+                    }
+                    case StepLettersTp: {
+                        if (2 > textEnd - pos || text[pos] != 't' || text[pos + 1] != 'p') {
+                            step = StepBacktrack;
+                            break;
+                        }
+                        pos += 2;
+                        int maxCount = Math.Min(1, textEnd - pos);
+                        int remaining = maxCount + 1;
+                        while (--remaining > 0) {
+                            if (text[pos++] != 's') {
+                                pos--;
+                                break;
+                            }
+                        }
+                        if (maxCount > remaining) {
+                            runtrack[--runtrackpos] = maxCount - remaining - 1;
+                            runtrack[--runtrackpos] = pos - 1;
+                            runtrack[--runtrackpos] = 3;
+                        }
+                        step = StepSchemeSeparator;
+                        break;
+                    }
+                    case StepSchemeSeparator: {
+                        if (3 > textEnd - pos || text[pos] != ':' || text[pos + 1] != '/' || text[pos + 2] != '/') {
+                            step = StepBacktrack;
+                            break;
+                        }
+                        pos += 3;
+                        if (pos >= textEnd || !CharInClass(text[pos++], AlphaNumericClass)) {
+                            step = StepBacktrack;
+                            break;
+                        }
+                        runtrack[--runtrackpos] = pos;
+                        runtrack[--runtrackpos] = 4;
+                        int maxCount = textEnd - pos;
+                        int remaining = maxCount + 1;
+                        while (--remaining > 0) {
+                            if (!CharInClass(text[pos++], HostClass)) {
+                                pos--;
+                                break;
+                            }
+                        }
+                        if (maxCount > remaining) {
+                            runtrack[--runtrackpos] = maxCount - remaining - 1;
+                            runtrack[--runtrackpos] = pos - 1;
+                            runtrack[--runtrackpos] = 5;
+                        }
+                        step = StepHostEnd;
+                        break;
+                    }
+                    case StepHostEnd: {
+                        if (pos >= textEnd || !CharInClass(text[pos++], AlphaNumericClass)) {
+                            step = StepBacktrack;
+                            break;
+                        }
+                        step = StepPort;
+                        break;
+                    }
+                    case StepPort: {
+                        runtrack[--runtrackpos] = pos;
+                        runtrack[--runtrackpos] = 6;
+                        if (2 > textEnd - pos || text[pos] != ':' || !CharInClass(text[pos + 1], DigitClass)) {
+                            step = StepBacktrack;
+                            break;
+                        }
+                        pos += 2;
+                        while (pos < textEnd && CharInClass(text[pos], DigitClass)) {
+                            pos++;
+                        }
+                        step = StepPath;
+                        break;
+                    }
+                    case StepPath: {
+                        runtrack[--runtrackpos] = pos;
+                        runtrack[--runtrackpos] = 7;
+                        if (pos >= textEnd || text[pos++] != '/') {
+                            step = StepBacktrack;
+                            break;
+                        }
+                        while (pos < textEnd && CharInClass(text[pos], PathClass)) {
+                            pos++;
+                        }
+                        step = StepCapture;
+                        break;
+                    }
+                    case StepCapture: {
+                        int start = runstack[runstackpos++];
+                        Capture(0, start, pos);
+                        runtrack[--runtrackpos] = start;
+                        runtrack[--runtrackpos] = 8;
+                        runtextpos = pos;
+                        return;
+                    }
+                    default: {
+                        EnsureStorage();
+                        switch (runtrack[runtrackpos++]) {
+                            case 1:
+                                runstackpos++;
+                                break;
+                            case 2:
+                                pos = runtrack[runtrackpos++];
+                                step = StepLetterF;
+                                break;
+                            case 3: {
+                                pos = runtrack[runtrackpos++];
+                                int left = runtrack[runtrackpos++];
+                                if (left > 0) {
+                                    runtrack[--runtrackpos] = left - 1;
+                                    runtrack[--runtrackpos] = pos - 1;
+                                    runtrack[--runtrackpos] = 3;
+                                }
+                                step = StepSchemeSeparator;
+                                break;
+                            }
+                            case 4:
+                                pos = runtrack[runtrackpos++];
+                                step = StepPort;
+                                break;
+                            case 5: {
+                                pos = runtrack[runtrackpos++];
+                                int left = runtrack[runtrackpos++];
+                                if (left > 0) {
+                                    runtrack[--runtrackpos] = left - 1;
+                                    runtrack[--runtrackpos] = pos - 1;
+                                    runtrack[--runtrackpos] = 5;
+                                }
+                                step = StepHostEnd;
+                                break;
+                            }
+                            case 6:
+                                pos = runtrack[runtrackpos++];
+                                step = StepPath;
+                                break;
+                            case 7:
+                                pos = runtrack[runtrackpos++];
+                                step = StepCapture;
+                                break;
+                            case 8:
+                                runstack[--runstackpos] = runtrack[runtrackpos++];
+                                Uncapture();
+                                break;
+                            default:
+                                pos = runtrack[runtrackpos++];
+                                runtextpos = pos;
+                                return;
+                        }
+                        break;
+                    }
+                }
+            }
+        }
+        
+        protected override bool FindFirstChar() {
+            int pos = runtextpos;
+            string text = runtext;
+            int remaining = runtextend - pos;
+            while (remaining > 0) {
+                remaining--;
+                if (CharInClass(text[pos++], FirstCharClass)) {
+                    runtextpos = pos - 1;
+                    return true;
+                }
+            }
+            runtextpos = pos;
+            return false;
+        }
+        
+        protected override void InitTrackCount() {
+            runtrackcount = 18;
+        }
+    }
+
     internal class URLFactory31 : RegexRunnerFactory {
         
         protected override RegexRunner CreateInstance() {
             return new URLRunner31();
         }
     }
+    
+    /// <summary>
+    ///Custom Regular Expression Class
+    ///</summary>
+    public class URL : Regex {
+        
+        public URL() {
+            pattern = "\\b(ht|f)tp(s?)\\:\\/\\/[0-9a-zA-Z]([-.\\w]*[0-9a-zA-Z])?(:[0-9]+)?(\\/[-a-zA-Z0-9.?,'/\\\\+&%$#_=~]*)?";
+            roptions = (System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace);
+            internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+            factory = new URLFactory31();
+            capsize = 1;
+            InitializeReferences();
+        }
+        
+        public URL(TimeSpan matchTimeout) : 
+                this() {
+            Regex.ValidateMatchTimeout(matchTimeout);
+            internalMatchTimeout = matchTimeout;
+        }
+    }
+
 
     internal class NETWORK_PROTOCOLRunner32 : RegexRunner {
 
@@ -680,6 +928,27 @@ namespace org.structs.root.Logging {
         
         protected override RegexRunner CreateInstance() {
             return new US_SOCIAL_SECURITY2Runner34();
+        }
+    }
+    
+    /// <summary>
+    ///Custom Regular Expression Class
+    ///</summary>
+    public class US_SOCIAL_SECURITY2 : Regex {
+        
+        public US_SOCIAL_SECURITY2() {
+            pattern = "\\b(?!000)(?!666)([0-6]\\d{2}|7[0-2][0-9]|73[0-3]|7[56][0-9]|77[0-2])-(?!00)\\d{2}-(?!0000)\\d{4}";
+            roptions = (System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace);
+            internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+            factory = new US_SOCIAL_SECURITY2Factory34();
+            capsize = 1;
+            InitializeReferences();
+        }
+        
+        public US_SOCIAL_SECURITY2(TimeSpan matchTimeout) : 
+                this() {
+            Regex.ValidateMatchTimeout(matchTimeout);
+            internalMatchTimeout = matchTimeout;
         }
     }
 
