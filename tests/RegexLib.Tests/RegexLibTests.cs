@@ -103,6 +103,9 @@ namespace RegexLib.Tests
         [InlineData("NETWORK_PROTOCOL", "https://a ~/b ftp://c", "https://", "ftp://")]
         [InlineData("US_SOCIAL_SECURITY", "123-45-6789 987-65-4321", "123-45-6789", "987-65-4321")]
         [InlineData("US_ZIP_CODE", "12345 98765-4321 123456789", "12345", "98765", "123456789")]
+        [InlineData("SQL_CONNECTION_STRING_PATTERN", "UID=sa;PWD=x;Server=s;Database=d;IntegratedSecurity=SSPI;Password=p;UserId=u;", "UID=sa;PWD=x;", "Server=s;Database=d;IntegratedSecurity=SSPI;", "Password=p;UserId=u;")]
+        [InlineData("SQL_CONNECTION_STRING_SERVER_PATTERN", "Server=a\\,b;DataSource=x.y;", "Server=a\\,b;", "DataSource=x.y;")]
+        [InlineData("SQL_CONNECTION_STRING_DATABASE_PATTERN", "Database=a b;InitialCatalog=c;", "Database=a b;", "InitialCatalog=c;")]
         public void Finds_its_kind_of_text(string name, string input, params string[] expected)
         {
             Assert.Equal(expected, Create(name).Matches(input).Select(m => m.Value));
@@ -254,6 +257,21 @@ namespace RegexLib.Tests
         [InlineData("US_ZIP_CODE", "123456789 1234")]
         [InlineData("US_ZIP_CODE", "12345-678 1234567890")]
         [InlineData("US_ZIP_CODE", "x12345 12345-6789-1")]
+        [InlineData("SQL_CONNECTION_STRING_PATTERN", "Server=srv\\01;Database=my db ;IntegratedSecurity=SSPI;")]
+        [InlineData("SQL_CONNECTION_STRING_PATTERN", "DataSource=a.b;InitialCatalog=c;TrustedConnection=false;PWD=p;UID=u;")]
+        [InlineData("SQL_CONNECTION_STRING_PATTERN", "x UserId=sa;Password=p#1; PWD=pw;UID=a;UID=b;")]
+        [InlineData("SQL_CONNECTION_STRING_PATTERN", "Server=s;Database=d;IntegratedSecurity=maybe;UID=u;PWD=p;")]
+        [InlineData("SQL_CONNECTION_STRING_PATTERN", "Server=a\\;Database=d;IntegratedSecurity=true;")]
+        [InlineData("SQL_CONNECTION_STRING_PATTERN", "UID=aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa;PWD=b;")]
+        [InlineData("SQL_CONNECTION_STRING_PATTERN", "Server=s;Database=d;TrustedConnection=false;UserId=u;PWD=p")]
+        [InlineData("SQL_CONNECTION_STRING_SERVER_PATTERN", "Server=abc;")]
+        [InlineData("SQL_CONNECTION_STRING_SERVER_PATTERN", "x DataSource=a\\b.c; DataSource=a\\-b\\?;")]
+        [InlineData("SQL_CONNECTION_STRING_SERVER_PATTERN", "Server=a\\;Server=b; Server=a\\\\b;")]
+        [InlineData("SQL_CONNECTION_STRING_SERVER_PATTERN", "DataSource=a\\-\\?; Server=aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa;")]
+        [InlineData("SQL_CONNECTION_STRING_DATABASE_PATTERN", "Database=abc;")]
+        [InlineData("SQL_CONNECTION_STRING_DATABASE_PATTERN", "x InitialCatalog=a b c ; Database=a\n;")]
+        [InlineData("SQL_CONNECTION_STRING_DATABASE_PATTERN", "Database=a  b; Initial Catalog=x;")]
+        [InlineData("SQL_CONNECTION_STRING_DATABASE_PATTERN", "Database=aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa;")]
         public void Own_runner_matches_as_the_engine_does(string name, string input)
         {
             Regex regex = Create(name);
