@@ -106,6 +106,10 @@ namespace RegexLib.Tests
         [InlineData("SQL_CONNECTION_STRING_PATTERN", "UID=sa;PWD=x;Server=s;Database=d;IntegratedSecurity=SSPI;Password=p;UserId=u;", "UID=sa;PWD=x;", "Server=s;Database=d;IntegratedSecurity=SSPI;", "Password=p;UserId=u;")]
         [InlineData("SQL_CONNECTION_STRING_SERVER_PATTERN", "Server=a\\,b;DataSource=x.y;", "Server=a\\,b;", "DataSource=x.y;")]
         [InlineData("SQL_CONNECTION_STRING_DATABASE_PATTERN", "Database=a b;InitialCatalog=c;", "Database=a b;", "InitialCatalog=c;")]
+        [InlineData("ISBN", "Book: ISBN 0-596-52068-9", "ISBN 0-596-52068-9")]
+        [InlineData("XML_COMMENT", "a<!-- b --> c <!-- d -->", "<!-- b -->", "<!-- d -->")]
+        [InlineData("C_COMMENT", "a /* b\n\n*/ c // d\n// e", "/* b\n\n*/", "// d", "// e")]
+        [InlineData("C_COMMENT_LINE", "a // b\nc // d", "// b", "// d")]
         public void Finds_its_kind_of_text(string name, string input, params string[] expected)
         {
             Assert.Equal(expected, Create(name).Matches(input).Select(m => m.Value));
@@ -272,6 +276,29 @@ namespace RegexLib.Tests
         [InlineData("SQL_CONNECTION_STRING_DATABASE_PATTERN", "x InitialCatalog=a b c ; Database=a\n;")]
         [InlineData("SQL_CONNECTION_STRING_DATABASE_PATTERN", "Database=a  b; Initial Catalog=x;")]
         [InlineData("SQL_CONNECTION_STRING_DATABASE_PATTERN", "Database=aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa;")]
+        [InlineData("ISBN", "ISBN 0-596-52068-9")]
+        [InlineData("ISBN", "ISBN 0 596 52068 X\n")]
+        [InlineData("ISBN", "xISBN\t1-56619-909-3")]
+        [InlineData("ISBN", "ISBN 1-2-3-456789x")]
+        [InlineData("ISBN", "ISBN 0-596-52068-9 ")]
+        [InlineData("ISBN", "ISBN 1234567890123")]
+        [InlineData("ISBN", "ISBN 0-596-52068--")]
+        [InlineData("ISBN", "ISBN 123-45-67-8901")]
+        [InlineData("XML_COMMENT", "<!-- x --> <!---->")]
+        [InlineData("XML_COMMENT", "<!--->")]
+        [InlineData("XML_COMMENT", "<!-- a\n --> <!-- b -->")]
+        [InlineData("XML_COMMENT", "x<!-- -- - > --->")]
+        [InlineData("XML_COMMENT", "<!--<!-- -->-->")]
+        [InlineData("C_COMMENT", "/* a */ b */")]
+        [InlineData("C_COMMENT", "/**/ /*/")]
+        [InlineData("C_COMMENT", "/*/*/")]
+        [InlineData("C_COMMENT", "x /* open // y")]
+        [InlineData("C_COMMENT", "*//*")]
+        [InlineData("C_COMMENT", "/*\n x\n*/")]
+        [InlineData("C_COMMENT_LINE", "//")]
+        [InlineData("C_COMMENT_LINE", "x//y//z\n//")]
+        [InlineData("C_COMMENT_LINE", "/ /\n//\u00E9 a\r\n// b\r\n")]
+        [InlineData("C_COMMENT_LINE", "/ ///")]
         public void Own_runner_matches_as_the_engine_does(string name, string input)
         {
             Regex regex = Create(name);
