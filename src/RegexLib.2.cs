@@ -5,6 +5,356 @@ using System.Text.RegularExpressions;
 namespace org.structs.root.Logging {
 using System.Text.RegularExpressions;
 
+class STX_FORMULARunner14: RegexRunner
+{
+protected override void Go() {
+
+		  STX_FORMULARunner14 CompiledEvaluator = this;
+		  int
+		  	runtrack_position, 
+		  	runstack_position, 
+		  	matchstart, 
+		  	param_number, 
+		  	count, 
+		  	available;
+
+		// states of the right to left matcher 
+		const int Start = 0;
+		const int FirstParam = 1;
+		const int CloseBrace = 2;
+		const int ParamStart = 3;
+		const int ParamLoop = 4;
+		const int ParamEnd = 5;
+		const int OpenBrace = 6;
+		const int FormulaStart = 7;
+		const int Backtrack = 8;
+
+		string runtext = CompiledEvaluator.runtext;
+		int runtextbeg = CompiledEvaluator.runtextbeg;
+
+		int search_position = CompiledEvaluator.runtextpos;
+
+		int[] runtrack = CompiledEvaluator.runtrack;
+		// cache the global back-tracking stack pointer 
+		runtrack_position = CompiledEvaluator.runtrackpos;
+		int[] runstack = CompiledEvaluator.runstack;
+		runstack_position = CompiledEvaluator.runstackpos;
+
+		param_number = 0;
+		int step = Start;
+
+		while (true)
+		{
+			switch (step)
+			{
+				case Start:
+					// place our current string position on the track 
+					CompiledEvaluator.CheckTimeout();
+					runtrack[--runtrack_position] = search_position;
+					runtrack[--runtrack_position] = 0;
+
+					CompiledEvaluator.CheckTimeout();
+					runstack[--runstack_position] = search_position;
+					runtrack[--runtrack_position] = 1;
+
+					// the trailing white space 
+					CompiledEvaluator.CheckTimeout();
+					if (search_position <= runtextbeg || !RegexRunner.CharInClass(runtext[--search_position], "\0\0\u0001d"))
+					{
+						step = Backtrack;
+						continue;
+					}
+
+					// first alternative: p0 without braces, the second one is tried on backtrack 
+					CompiledEvaluator.CheckTimeout();
+					runtrack[--runtrack_position] = search_position;
+					runtrack[--runtrack_position] = 3;
+
+					CompiledEvaluator.CheckTimeout();
+					runstack[--runstack_position] = search_position;
+					runtrack[--runtrack_position] = 1;
+
+					// greedy run of non-space characters, leftwards 
+					CompiledEvaluator.CheckTimeout();
+					count = (available = search_position - runtextbeg) + 1;
+					while (--count > 0)
+					{
+						if (!RegexRunner.CharInClass(runtext[--search_position], "\0\0\u0001\uFF9C"))
+						{
+							search_position++;
+							break;
+						}
+					}
+					if (available > count)
+					{
+						runtrack[--runtrack_position] = available - count - 1;
+						runtrack[--runtrack_position] = search_position + 1;
+						runtrack[--runtrack_position] = 4;
+					}
+					step = FirstParam;
+					continue;
+
+				case FirstParam:
+					// NO Space or '{' 
+					CompiledEvaluator.CheckTimeout();
+					if (search_position <= runtextbeg || !RegexRunner.CharInClass(runtext[--search_position], "\u0001\u0002\u0001{|d"))
+					{
+						step = Backtrack;
+						continue;
+					}
+					CompiledEvaluator.CheckTimeout();
+					matchstart = runstack[runstack_position++];
+					CompiledEvaluator.Capture(1, matchstart, search_position);
+					runtrack[--runtrack_position] = matchstart;
+					runtrack[--runtrack_position] = 2;
+					step = FormulaStart;
+					continue;
+
+				case CloseBrace:
+					// second alternative: the closing brace, then p9 down to p0 
+					CompiledEvaluator.CheckTimeout();
+					if (search_position <= runtextbeg || runtext[--search_position] != '}')
+					{
+						step = Backtrack;
+						continue;
+					}
+					param_number = 9;
+					step = ParamStart;
+					continue;
+
+				case ParamStart:
+					// the optional param: leaving it out is tried on backtrack 
+					CompiledEvaluator.CheckTimeout();
+					runtrack[--runtrack_position] = search_position;
+					runtrack[--runtrack_position] = param_number;
+					runtrack[--runtrack_position] = 5;
+
+					CompiledEvaluator.CheckTimeout();
+					runstack[--runstack_position] = search_position;
+					runtrack[--runtrack_position] = 1;
+					step = ParamLoop;
+					continue;
+
+				case ParamLoop:
+					// one more char of the param, leftwards: ´´ | ´{ | ´; | ´} | {{ | {; | {} | [^;}] 
+					CompiledEvaluator.CheckTimeout();
+					if (runtrack_position < 280 || runstack_position < 210)
+					{
+						runtrack[--runtrack_position] = param_number;
+						runtrack[--runtrack_position] = 8;
+						step = Backtrack;
+						continue;
+					}
+					available = search_position - runtextbeg;
+					if (available >= 2 &&
+						((runtext[search_position - 2] == '´' &&
+						  (runtext[search_position - 1] == '´' || runtext[search_position - 1] == '{' ||
+						   runtext[search_position - 1] == ';' || runtext[search_position - 1] == '}')) ||
+						 (runtext[search_position - 2] == '{' &&
+						  (runtext[search_position - 1] == '{' || runtext[search_position - 1] == ';' ||
+						   runtext[search_position - 1] == '}'))))
+					{
+						runtrack[--runtrack_position] = search_position;
+						runtrack[--runtrack_position] = param_number;
+						runtrack[--runtrack_position] = 6;
+						if (RegexRunner.CharInClass(runtext[search_position - 1], "\u0001\u0004\0;<}~"))
+						{
+							runtrack[--runtrack_position] = search_position;
+							runtrack[--runtrack_position] = param_number;
+							runtrack[--runtrack_position] = 7;
+						}
+						search_position -= 2;
+						continue;
+					}
+					if (available >= 1 && RegexRunner.CharInClass(runtext[search_position - 1], "\u0001\u0004\0;<}~"))
+					{
+						runtrack[--runtrack_position] = search_position;
+						runtrack[--runtrack_position] = param_number;
+						runtrack[--runtrack_position] = 6;
+						search_position -= 1;
+						continue;
+					}
+					step = ParamEnd;
+					continue;
+
+				case ParamEnd:
+					CompiledEvaluator.CheckTimeout();
+					matchstart = runstack[runstack_position++];
+					CompiledEvaluator.Capture(param_number + 1, matchstart, search_position);
+					runtrack[--runtrack_position] = matchstart;
+					runtrack[--runtrack_position] = 2;
+
+					if (param_number == 0)
+					{
+						step = OpenBrace;
+						continue;
+					}
+					CompiledEvaluator.CheckTimeout();
+					if (search_position <= runtextbeg || runtext[--search_position] != ';')
+					{
+						step = Backtrack;
+						continue;
+					}
+					param_number--;
+					step = ParamStart;
+					continue;
+
+				case OpenBrace:
+					CompiledEvaluator.CheckTimeout();
+					if (search_position <= runtextbeg || runtext[--search_position] != '{')
+					{
+						step = Backtrack;
+						continue;
+					}
+					step = FormulaStart;
+					continue;
+
+				case FormulaStart:
+					// "{=" 
+					CompiledEvaluator.CheckTimeout();
+					if (search_position - runtextbeg < 2 ||
+						runtext[search_position - 1] != '=' ||
+						runtext[search_position - 2] != '{')
+					{
+						step = Backtrack;
+						continue;
+					}
+					search_position -= 2;
+
+					// look behind: ^ or [^´{] 
+					CompiledEvaluator.CheckTimeout();
+					if (search_position > runtextbeg && !RegexRunner.CharInClass(runtext[search_position - 1], "\u0001\u0004\0{|\u00B4\u00B5"))
+					{
+						step = Backtrack;
+						continue;
+					}
+
+					CompiledEvaluator.CheckTimeout();
+					matchstart = runstack[runstack_position++];
+					CompiledEvaluator.Capture(0, matchstart, search_position);
+					runtrack[--runtrack_position] = matchstart;
+					runtrack[--runtrack_position] = 2;
+
+					CompiledEvaluator.CheckTimeout();
+					CompiledEvaluator.runtextpos = search_position;
+					return;
+
+				default:
+					CompiledEvaluator.runtrackpos = runtrack_position;
+					CompiledEvaluator.runstackpos = runstack_position;
+
+					CompiledEvaluator.EnsureStorage();
+
+					runtrack_position = CompiledEvaluator.runtrackpos;
+					runstack_position = CompiledEvaluator.runstackpos;
+
+					runtrack = CompiledEvaluator.runtrack;
+					runstack = CompiledEvaluator.runstack;
+
+					switch (runtrack[runtrack_position++])
+					{
+						case 1:
+							CompiledEvaluator.CheckTimeout();
+							runstack_position++;
+							break;
+						case 2:
+							CompiledEvaluator.CheckTimeout();
+							runstack[--runstack_position] = runtrack[runtrack_position++];
+							CompiledEvaluator.Uncapture();
+							break;
+						case 3:
+							// try the second alternative 
+							CompiledEvaluator.CheckTimeout();
+							search_position = runtrack[runtrack_position++];
+							step = CloseBrace;
+							break;
+						case 4:
+							// give back one character of the non-space run 
+							CompiledEvaluator.CheckTimeout();
+							search_position = runtrack[runtrack_position++];
+							count = runtrack[runtrack_position++];
+							if (count > 0)
+							{
+								runtrack[--runtrack_position] = count - 1;
+								runtrack[--runtrack_position] = search_position + 1;
+								runtrack[--runtrack_position] = 4;
+							}
+							step = FirstParam;
+							break;
+						case 5:
+							// leave the param out 
+							CompiledEvaluator.CheckTimeout();
+							param_number = runtrack[runtrack_position++];
+							search_position = runtrack[runtrack_position++];
+							if (param_number == 0)
+							{
+								step = OpenBrace;
+								break;
+							}
+							param_number--;
+							step = ParamStart;
+							break;
+						case 6:
+							// stop the param here 
+							CompiledEvaluator.CheckTimeout();
+							param_number = runtrack[runtrack_position++];
+							search_position = runtrack[runtrack_position++];
+							step = ParamEnd;
+							break;
+						case 7:
+							// take a single [^;}] instead of the pair 
+							CompiledEvaluator.CheckTimeout();
+							param_number = runtrack[runtrack_position++];
+							search_position = runtrack[runtrack_position++] - 1;
+							step = ParamLoop;
+							break;
+						case 8:
+							param_number = runtrack[runtrack_position++];
+							step = ParamLoop;
+							break;
+						default:
+							CompiledEvaluator.CheckTimeout();
+							search_position = runtrack[runtrack_position++];
+							CompiledEvaluator.CheckTimeout();
+							CompiledEvaluator.runtextpos = search_position;
+							return;
+					}
+					continue;
+			}
+		}
+	}
+protected override bool FindFirstChar() {
+		
+		  STX_FORMULARunner14 ExecutionObject = this;
+		  int
+		  	start_point;
+
+		int runtextbeg = ExecutionObject.runtextbeg;
+
+		string loop_expression = ExecutionObject.runtext;
+
+		start_point = ExecutionObject.runtextpos;
+
+		// right to left: look for the white space that ends a formula 
+		while (start_point > runtextbeg)
+		{
+			if (RegexRunner.CharInClass(loop_expression[start_point - 1], "\0\0\u0001d"))
+			{
+				ExecutionObject.runtextpos = start_point;
+				return true;
+			}
+			start_point -= 1;
+		}
+
+		ExecutionObject.runtextpos = runtextbeg;
+
+		return false;
+	}
+protected override void InitTrackCount() {
+runtrackcount = 70;
+	}
+}
+
 class STX_FORMULAFactory14: RegexRunnerFactory
 {
     protected override RegexRunner CreateInstance() {
