@@ -13,6 +13,186 @@ namespace org.structs.root.Logging
     using System;
     using System.Text.RegularExpressions;
 
+    /// <summary>
+    /// This class is internal and implements the regex-specific RegexRunner
+    /// for the CSS_COMMENTS class: (?&lt;!")\/\*.+?\*\/(?!")
+    /// </summary>
+    internal class CSS_COMMENTSRunner26 : RegexRunner
+    {
+        protected override void Go()
+        {
+            const int Start = 0;
+            const int CommentEnd = 1;
+            const int Finish = 2;
+            const int Backtrack = 3;
+
+            string runtext = this.runtext;
+            int runtextbeg = this.runtextbeg;
+            int runtextend = this.runtextend;
+            int runtextpos = this.runtextpos;
+            int[] runtrack = this.runtrack;
+            int runtrackpos = this.runtrackpos;
+            int[] runstack = this.runstack;
+            int runstackpos = this.runstackpos;
+            int count;
+            int matchStart;
+            int step = Start;
+
+            while (true)
+            {
+                switch (step)
+                {
+                    case Start:
+                        this.CheckTimeout();
+                        runtrack[--runtrackpos] = runtextpos;
+                        runtrack[--runtrackpos] = 0;
+                        this.CheckTimeout();
+
+                        runstack[--runstackpos] = runtextpos;
+                        runtrack[--runtrackpos] = 1;
+                        this.CheckTimeout();
+
+                        // (?<!")
+                        if (runtextpos > runtextbeg && runtext[runtextpos - 1] == '"')
+                        {
+                            step = Backtrack;
+                            continue;
+                        }
+                        this.CheckTimeout();
+
+                        // \/\*
+                        if (runtextend - runtextpos < 2 || runtext[runtextpos] != '/' || runtext[runtextpos + 1] != '*')
+                        {
+                            step = Backtrack;
+                            continue;
+                        }
+                        runtextpos += 2;
+                        this.CheckTimeout();
+
+                        // .+? : one char now, one more on each backtrack
+                        if (runtextpos >= runtextend || runtext[runtextpos++] == '\n')
+                        {
+                            step = Backtrack;
+                            continue;
+                        }
+                        this.CheckTimeout();
+                        count = runtextend - runtextpos;
+                        if (count > 0)
+                        {
+                            runtrack[--runtrackpos] = count - 1;
+                            runtrack[--runtrackpos] = runtextpos;
+                            runtrack[--runtrackpos] = 2;
+                        }
+                        step = CommentEnd;
+                        continue;
+
+                    case CommentEnd:
+                        this.CheckTimeout();
+
+                        // \*\/
+                        if (runtextend - runtextpos < 2 || runtext[runtextpos] != '*' || runtext[runtextpos + 1] != '/')
+                        {
+                            step = Backtrack;
+                            continue;
+                        }
+                        runtextpos += 2;
+                        this.CheckTimeout();
+
+                        // (?!")
+                        if (runtextpos < runtextend && runtext[runtextpos] == '"')
+                        {
+                            step = Backtrack;
+                            continue;
+                        }
+                        this.CheckTimeout();
+
+                        matchStart = runstack[runstackpos++];
+                        this.Capture(0, matchStart, runtextpos);
+                        runtrack[--runtrackpos] = matchStart;
+                        runtrack[--runtrackpos] = 3;
+                        step = Finish;
+                        continue;
+
+                    case Finish:
+                        this.CheckTimeout();
+                        this.runtextpos = runtextpos;
+                        return;
+
+                    case Backtrack:
+                        this.runtrackpos = runtrackpos;
+                        this.runstackpos = runstackpos;
+                        this.EnsureStorage();
+                        runtrackpos = this.runtrackpos;
+                        runstackpos = this.runstackpos;
+                        runtrack = this.runtrack;
+                        runstack = this.runstack;
+                        switch (runtrack[runtrackpos++])
+                        {
+                            case 1:
+                                this.CheckTimeout();
+                                runstackpos++;
+                                break;
+
+                            case 2:
+                                this.CheckTimeout();
+                                runtextpos = runtrack[runtrackpos++];
+                                count = runtrack[runtrackpos++];
+                                if (runtext[runtextpos++] == '\n')
+                                {
+                                    break;
+                                }
+                                if (count > 0)
+                                {
+                                    runtrack[--runtrackpos] = count - 1;
+                                    runtrack[--runtrackpos] = runtextpos;
+                                    runtrack[--runtrackpos] = 2;
+                                }
+                                step = CommentEnd;
+                                break;
+
+                            case 3:
+                                this.CheckTimeout();
+                                runstack[--runstackpos] = runtrack[runtrackpos++];
+                                this.Uncapture();
+                                break;
+
+                            default:
+                                this.CheckTimeout();
+                                runtextpos = runtrack[runtrackpos++];
+                                step = Finish;
+                                break;
+                        }
+                        continue;
+                }
+            }
+        }
+
+        protected override bool FindFirstChar()
+        {
+            int runtextpos = this.runtextpos;
+            string runtext = this.runtext;
+            int runtextend = this.runtextend;
+
+            // look for "/*"
+            while (runtextend - runtextpos >= 2)
+            {
+                if (runtext[runtextpos] == '/' && runtext[runtextpos + 1] == '*')
+                {
+                    this.runtextpos = runtextpos;
+                    return true;
+                }
+                runtextpos++;
+            }
+            this.runtextpos = runtextend;
+            return false;
+        }
+
+        protected override void InitTrackCount()
+        {
+            this.runtrackcount = 4;
+        }
+    }
+
     internal class CSS_COMMENTSFactory26 : RegexRunnerFactory
     {
         protected override RegexRunner CreateInstance()
