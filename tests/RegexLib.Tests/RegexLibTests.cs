@@ -110,6 +110,8 @@ namespace RegexLib.Tests
         [InlineData("XML_COMMENT", "a<!-- b --> c <!-- d -->", "<!-- b -->", "<!-- d -->")]
         [InlineData("C_COMMENT", "a /* b\n\n*/ c // d\n// e", "/* b\n\n*/", "// d", "// e")]
         [InlineData("C_COMMENT_LINE", "a // b\nc // d", "// b", "// d")]
+        [InlineData("STX_FORMULA", "x {={a;b;c} {=q ", "{=q ", "{={a;b;c} ")]
+        [InlineData("CSS_COMMENTS", "a/*b*/c/*d*/", "/*b*/", "/*d*/")]
         public void Finds_its_kind_of_text(string name, string input, params string[] expected)
         {
             Assert.Equal(expected, Create(name).Matches(input).Select(m => m.Value));
@@ -299,6 +301,20 @@ namespace RegexLib.Tests
         [InlineData("C_COMMENT_LINE", "x//y//z\n//")]
         [InlineData("C_COMMENT_LINE", "/ /\n//\u00E9 a\r\n// b\r\n")]
         [InlineData("C_COMMENT_LINE", "/ ///")]
+        [InlineData("STX_FORMULA", "{={\u00B4\u00B4;\u00B4{;\u00B4};{{;{;;{}} ")]
+        [InlineData("STX_FORMULA", "{={a;b;c;d;e;f;g;h;i;j} ")]
+        [InlineData("STX_FORMULA", "{={a;b;c;d;e;f;g;h;i;j;k} ")]
+        [InlineData("STX_FORMULA", "\u00B4{=x {{=y a{=b{=c\t")]
+        [InlineData("STX_FORMULA", "{={a}}} ")]
+        [InlineData("STX_FORMULA", "{={;} {=}\n")]
+        [InlineData("STX_FORMULA", "abc {=\u00E9\n")]
+        [InlineData("STX_FORMULA", "{={{{;x} ")]
+        [InlineData("CSS_COMMENTS", "/**/ */")]
+        [InlineData("CSS_COMMENTS", "\"/* a */\"")]
+        [InlineData("CSS_COMMENTS", "/* a */\"x */")]
+        [InlineData("CSS_COMMENTS", "/* a\n b */ /***/")]
+        [InlineData("CSS_COMMENTS", "x /*/ */")]
+        [InlineData("CSS_COMMENTS", "/*\u00E9*/\"/*\"*/")]
         public void Own_runner_matches_as_the_engine_does(string name, string input)
         {
             Regex regex = Create(name);
