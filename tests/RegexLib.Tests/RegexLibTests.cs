@@ -22,6 +22,7 @@ namespace RegexLib.Tests
         [InlineData("ALPHA_NUMERIC", "a-1", "a", "1")]
         [InlineData("APACHE_LOG", "127.0.0.1 - - [10/Oct/2000:13:55:36 -0700] \"GET /a.gif HTTP/1.0\" 200 2326 \"http://x/\" \"Mozilla\"\n10.1.2.3 - - [11/Oct/2000:01:02:03 +0100] \"POST /b HTTP/1.1\" 404 0 \"-\" \"curl\"", "127.0.0.1 - - [10/Oct/2000:13:55:36 -0700] \"GET /a.gif HTTP/1.0\" 200 2326 \"http://x/\"", "10.1.2.3 - - [11/Oct/2000:01:02:03 +0100] \"POST /b HTTP/1.1\" 404 0 \"-\"")]
         [InlineData("BE_VAT", "BE0123.456.789 BE0123456789", "BE0123.456.789", "BE0123456789")]
+        [InlineData("C_COMMENT_MULTI", "a /* b */ c /*\nd */", "/* b */", "/*\nd */")]
         [InlineData("CH_ZIP", "8000 Zurich, 3000 Bern, 0123 12345", "8000", "3000")]
         [InlineData("CHAR_DOUBLED", "'a''b' and 'c'", "'a''b'", "'c'")]
         [InlineData("CHAR_ESCAPED", "'it\\'s' and 'x'", "'it\\'s'", "'x'")]
