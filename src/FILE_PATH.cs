@@ -9,7 +9,7 @@ namespace org.structs.root.Logging
 	{
 		public FILE_PATH()
 		{
-			pattern = "\\b(([a-zA-Z]\\:)|(\\\\))(\\\\{1}|((\\\\{1})[^\\\\]([^/:*?<>\"" + "|]*))+)\\b";
+			pattern = "((\\b[a-zA-Z]\\:)|(\\\\))(\\\\{1}|((\\\\{1})[^\\\\]([^/:*?<>\"" + "|]*))+)\\b";
 			roptions = System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
 			internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
 			factory = new FILE_PATHFactory93();

@@ -43,7 +43,7 @@ namespace org.structs.root.Logging
 			stack[--stackPos] = pos;
 			track[--trackPos] = 1;
 			CheckTimeout();
-			state = IsBoundary(pos, textBeg, textEnd) ? StateDrive : StateBacktrack;
+			state = StateDrive;
 
 			while (true)
 			{
@@ -53,7 +53,7 @@ namespace org.structs.root.Logging
 						CheckTimeout();
 						track[--trackPos] = pos;
 						track[--trackPos] = 2;
-						if (pos >= textEnd || !CharInClass(text[pos++], DriveLetterClass))
+						if (!IsBoundary(pos, textBeg, textEnd) || pos >= textEnd || !CharInClass(text[pos++], DriveLetterClass))
 						{
 							state = StateBacktrack;
 							break;

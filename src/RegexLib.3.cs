@@ -9,7 +9,7 @@ namespace org.structs.root.Logging
     ///</summary>
     public class STX_CALL_PARAMS : Regex
     {
-        private const string CallPattern = "(?<=^|[^´{])\t\t\\{\r\n\t(?'cmd' [^\\s{]+)\t#NO Space or '{'\r\n(\\{(?'p0' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*) ?\t#opt. 0th Param\r\n(; (?'p1' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\t#opt. 1st Param\r\n(; (?'p2' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p3' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p4' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p5' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p6' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p7' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p8' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p9' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n \\})?\\s\t\t#opt. Brace + Space";
+        private const string CallPattern = "(?<=^|[^´{])\t\t\\{\r\n\t(?'cmd' [^\\s{]+)\t#NO Space or '{'\r\n(\\{(?'p0' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*) ?\t#opt. 0th Param\r\n(; (?'p1' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\t#opt. 1st Param\r\n(; (?'p2' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p3' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p4' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p5' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p6' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p7' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p8' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n(; (?'p9' (´´ | ´\\{ | ´; | ´\\} | \\{\\{ | \\{; | \\{\\} | [^;}])*))?\r\n \\}\\}?)?\\s\t\t#opt. Brace + Space";
 
         private const RegexOptions CallOptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
 
@@ -42,7 +42,7 @@ namespace org.structs.root.Logging
     ///</summary>
     public class XTX_IMAGE : Regex
     {
-        private const string ImagePattern = "(?nx)\\{\r\n(?'cmd'g)(?'Icon'(\\{\\s*'[^']+'|[^'][^,)]*))\\s* \r\n(?'Height'|[^;)]*)?\\s*\r\n(?'VerticalAlign'|[^;)]*)?\\s*\\}?\\s";
+        private const string ImagePattern = "(?nx)\\{\r\n(?'cmd'g)(?'Icon'(\\{\\s*'[^']+'|[^'][^;,)]*))\\s* \r\n(;(?'Height'[^;})]*))?\\s*\r\n(;(?'VerticalAlign'[^;})]*))?\\s*\\}?\\}?\\s";
 
         private const RegexOptions ImageOptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
 

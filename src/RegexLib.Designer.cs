@@ -285,12 +285,12 @@ namespace org.structs.root.Logging {
                         runtrack[--runtrackpos] = 0;
                         runstack[--runstackpos] = pos;
                         runtrack[--runtrackpos] = 1;
+                        runtrack[--runtrackpos] = pos;
+                        runtrack[--runtrackpos] = 2;
                         if (!IsBoundary(pos, textBeg, textEnd)) {
                             step = StepBacktrack;
                             break;
                         }
-                        runtrack[--runtrackpos] = pos;
-                        runtrack[--runtrackpos] = 2;
                         runtrack[--runtrackpos] = pos;
                         runtrack[--runtrackpos] = 3;
                         if (2 > textEnd - pos || text[pos] != 'h' || text[pos + 1] != 't') {
@@ -444,7 +444,7 @@ namespace org.structs.root.Logging {
     public class NETWORK_PROTOCOL : Regex {
         
         public NETWORK_PROTOCOL() {
-            pattern = "\\b((ht|f)tp(s?)\\:\\/\\/|~/|/)";
+            pattern = "(\\b(ht|f)tp(s?)\\:\\/\\/|~/|/)";
             roptions = (System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace);
             internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
             factory = new NETWORK_PROTOCOLFactory32();

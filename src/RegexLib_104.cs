@@ -4,7 +4,7 @@ namespace org.structs.root.Logging
 {
     public class YOU_TUBE : global::System.Text.RegularExpressions.Regex
     {
-        private const string YouTubePattern = @"\b(http(s?):\/\/)?(www\.)?youtu(be)?\.([a-z])+\/(watch(.*?)(\?|\&)v=)?(.*?)(&(.)*)?";
+        private const string YouTubePattern = @"\b(http(s?):\/\/)?(www\.)?youtu(be)?\.([a-z])+\/(watch(.*?)(\?|\&)v=)?([\w-]*)(&(\S)*)?";
         private const RegexOptions YouTubeOptions = RegexOptions.IgnorePatternWhitespace | RegexOptions.ExplicitCapture;
 
         public YOU_TUBE()

@@ -670,6 +670,9 @@ namespace org.structs.root.Logging
             const int Match = 4;
             const int Done = 5;
             const int Backtrack = 6;
+            const int Hash = 7;
+            const int EncodedSemicolon = 8;
+            const int Semicolon = 9;
 
             string runtext = this.runtext;
             int runtextend = this.runtextend;
@@ -763,6 +766,51 @@ namespace org.structs.root.Logging
                         step = Match;
                         break;
 
+                    case Hash:
+                        CheckTimeout();
+                        runtrack[--runtrackpos] = runtextpos;
+                        runtrack[--runtrackpos] = 7;
+
+                        /// \#
+                        CheckTimeout();
+                        if (runtextpos >= runtextend || runtext[runtextpos++] != '#')
+                        {
+                            step = Backtrack;
+                            break;
+                        }
+                        CheckTimeout();
+                        step = Match;
+                        break;
+
+                    case EncodedSemicolon:
+                        CheckTimeout();
+                        runtrack[--runtrackpos] = runtextpos;
+                        runtrack[--runtrackpos] = 8;
+
+                        /// \%3B
+                        CheckTimeout();
+                        if (3 > runtextend - runtextpos || runtext[runtextpos] != '%' || runtext[runtextpos+1] != '3' || runtext[runtextpos+2] != 'B')
+                        {
+                            step = Backtrack;
+                            break;
+                        }
+                        runtextpos += 3;
+                        CheckTimeout();
+                        step = Match;
+                        break;
+
+                    case Semicolon:
+                        /// ;
+                        CheckTimeout();
+                        if (runtextpos >= runtextend || runtext[runtextpos++] != ';')
+                        {
+                            step = Backtrack;
+                            break;
+                        }
+                        CheckTimeout();
+                        step = Match;
+                        break;
+
                     case Match:
                         CheckTimeout();
                         value = runstack[runstackpos++];
@@ -805,12 +853,22 @@ namespace org.structs.root.Logging
                             case 5:
                                 CheckTimeout();
                                 runtextpos = runtrack[runtrackpos++];
-                                step = Match;
+                                step = Hash;
                                 break;
                             case 6:
                                 CheckTimeout();
                                 runstack[--runstackpos] = runtrack[runtrackpos++];
                                 Uncapture();
+                                break;
+                            case 7:
+                                CheckTimeout();
+                                runtextpos = runtrack[runtrackpos++];
+                                step = EncodedSemicolon;
+                                break;
+                            case 8:
+                                CheckTimeout();
+                                runtextpos = runtrack[runtrackpos++];
+                                step = Semicolon;
                                 break;
                             default:
                                 CheckTimeout();
@@ -853,7 +911,7 @@ namespace org.structs.root.Logging
     {
         public URL_SQL_INJECTION()
         {
-            pattern = "\\%27|\\'|\\-\\-|\\%23|#|\\%3B|;";
+            pattern = "\\%27|\\'|\\-\\-|\\%23|\\#|\\%3B|;";
             roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
             internalMatchTimeout = Regex.InfiniteMatchTimeout;
             factory = new URL_SQL_INJECTIONFactory22();

@@ -6,7 +6,7 @@ namespace org.structs.root.Logging {
 
 public class COLOR_HEX:Regex {
 
-        private const string PatternText = "\\b#(\\d{6})|^#([A-F]{6})|^#([A-F]|[0-9]){6}";
+        private const string PatternText = "\\#(\\d{6})|^\\#([A-F]{6})|^\\#([A-F]|[0-9]){6}";
         private const RegexOptions PatternOptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
 
         public COLOR_HEX() : base(PatternText, PatternOptions) {

@@ -79,11 +79,6 @@ namespace org.structs.root.Logging
                         track[--trackPos] = 1;
                         track[--trackPos] = pos;
                         track[--trackPos] = 2;
-                        if (!runner.IsBoundary(pos, textBeg, textEnd))
-                        {
-                            step = Step.Backtrack;
-                            break;
-                        }
                         track[--trackPos] = pos;
                         track[--trackPos] = 3;
                         if (!MatchChar(text, ref pos, textEnd, '"') ||
@@ -105,7 +100,8 @@ namespace org.structs.root.Logging
                     case Step.DotAtom:
                         track[--trackPos] = pos;
                         track[--trackPos] = 5;
-                        if (!MatchRun(text, ref pos, textEnd, 1, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
+                        if (!runner.IsBoundary(pos, textBeg, textEnd) ||
+                            !MatchRun(text, ref pos, textEnd, 1, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                         {
                             step = Step.Backtrack;
                             break;
@@ -906,7 +902,7 @@ namespace org.structs.root.Logging
     {
         public EMAIL_EXACT()
         {
-            this.pattern = "\\b((\"[\\w-\\s]+\")|([\\w-]+(?:\\.[\\w-]+)*)|(\"[\\w-\\s]+\")([\\w-]+(?:\\.[\\w-]+)*))(@((?:[\\w-]+\\.)*\\w[\\w-]{0,66})\\.([a-zA-Z]{2,6}(?:\\.[a-zA-Z]{2})?)$)|(@\\[?((25[0-5]\\.|2[0-4][0-9]\\.|1[0-9]{2}\\.|[0-9]{1,2}\\.))((25[0-5]|2[0-4][0-9]|1[0-9]{2}|[0-9]{1,2})\\.){2}(25[0-5]|2[0-4][0-9]|1[0-9]{2}|[0-9]{1,2})\\]?$)";
+            this.pattern = "((\"[\\w-\\s]+\")|\\b([\\w-]+(?:\\.[\\w-]+)*)|(\"[\\w-\\s]+\")([\\w-]+(?:\\.[\\w-]+)*))(@((?:[\\w-]+\\.)*\\w[\\w-]{0,66})\\.([a-zA-Z]{2,6}(?:\\.[a-zA-Z]{2})?)$)|(@\\[?((25[0-5]\\.|2[0-4][0-9]\\.|1[0-9]{2}\\.|[0-9]{1,2}\\.))((25[0-5]|2[0-4][0-9]|1[0-9]{2}|[0-9]{1,2})\\.){2}(25[0-5]|2[0-4][0-9]|1[0-9]{2}|[0-9]{1,2})\\]?$)";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
             this.internalMatchTimeout = TimeSpan.FromTicks(-10000L);
             this.factory = new EMAIL_EXACTFactory27();

@@ -5,7 +5,7 @@ namespace org.structs.root.Logging {
         public SASS_SCSS_VARIABLES() : this(System.Text.RegularExpressions.Regex.InfiniteMatchTimeout) {
         }
         public SASS_SCSS_VARIABLES(System.TimeSpan matchTimeout) : base(
-                "\\b\\$(?<key>.+):\\s*(?<value>.+);",
+                "\\$(?<key>.+):\\s*(?<value>.+);",
                 ((System.Text.RegularExpressions.RegexOptions)((System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace))),
                 matchTimeout) {
         }

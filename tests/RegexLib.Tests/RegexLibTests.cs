@@ -26,7 +26,7 @@ namespace RegexLib.Tests
         [InlineData("CH_ZIP", "8000 Zurich, 3000 Bern, 0123 12345", "8000", "3000")]
         [InlineData("CHAR_DOUBLED", "'a''b' and 'c'", "'a''b'", "'c'")]
         [InlineData("CHAR_ESCAPED", "'it\\'s' and 'x'", "'it\\'s'", "'x'")]
-        [InlineData("COLOR_HEX", "ab cd", "", "", "", "")]
+        [InlineData("COLOR_HEX", "a #123456 x#654321", "#123456", "#654321")]
         [InlineData("CR", "a\rb\r\nc", "\r", "\r")]
         [InlineData("CR_LF", "a\r\nb\nc\r", "\r\n", "\n")]
         [InlineData("CREDIT_CARD", "4111111111111111 5500000000000004 1234", "4111111111111111", "5500000000000004")]
@@ -46,10 +46,10 @@ namespace RegexLib.Tests
         [InlineData("DE_ZIP", "D-80331 and 10115 and 1234", "D-80331", "10115")]
         [InlineData("EMAIL", "mail john.doe@example.com or jane@mail.example.org now", "john.doe@example.com", "jane@mail.example.org")]
         [InlineData("FILE_EXTENSION", "report.pdf and archive.tar.gz", ".pdf", ".tar.gz")]
-        [InlineData("FILE_PATH", "C:\\dir\\file.txt D:\\x", "C:\\", "D:\\")]
-        [InlineData("HTTP_HEADER", "Host: x\nAccept: y", "Host:")]
+        [InlineData("FILE_PATH", "\\\\server\\share C:\\x", "\\\\", "C:\\")]
+        [InlineData("HTTP_HEADER", "Content-Type: x\nAccept: y", "Content-Type:")]
         [InlineData("INTEGER", "12 -34 +5 6.7", "12", "-34", "+5", "6", "7")]
-        [InlineData("INTEGER_NEGATIVE", "a-12 b-3 -4", "-12", "-3")]
+        [InlineData("INTEGER_NEGATIVE", "a-12 b-3 -4", "-12", "-3", "-4")]
         [InlineData("INTEGER_POSITIVE", "12 and -3 and 0", "12", "3", "0")]
         [InlineData("LF", "a\nb\r\nc", "\n", "\n")]
         [InlineData("LINK_IN_BODY", "see {h http://a.b} and {h c.d}", "{h http://a.b}", "{h c.d}")]
@@ -62,26 +62,26 @@ namespace RegexLib.Tests
         [InlineData("NATURAL_NUMBER", "7 042 0 -3", "7", "042", "3")]
         [InlineData("NUMBER", "1.5 -2e10 +.3 x7", "1.5", "-2e10", "+.3")]
         [InlineData("NUMBER_HEX", "1aF", "1aF")]
-        [InlineData("REAL", "1.5 -2.25 .5 7", "1.5", "2.25")]
-        [InlineData("REAL_NEGATIVE", "a-1.5 b-22 3.5", "-1.5", "-22", ".5")]
-        [InlineData("REAL_POSITIVE", "1.5 and 22 and -3", "1.5", "22")]
-        [InlineData("SASS_SCSS_VARIABLES", "a$main: 1;\nb$pad: 4px;", "$main: 1;", "$pad: 4px;")]
+        [InlineData("REAL", "1.5 -2.25 .5 7", "1.5", "-2.25", ".5")]
+        [InlineData("REAL_NEGATIVE", "-1.5 b-22 3.5", "-1.5", "-22", ".5")]
+        [InlineData("REAL_POSITIVE", "1.5 and .25 and -3", "1.5", ".25")]
+        [InlineData("SASS_SCSS_VARIABLES", "$main: 1;\nb$pad: 4px;", "$main: 1;", "$pad: 4px;")]
         [InlineData("START_ANY", "ab\ncd", "a")]
         [InlineData("STOP_ANY", "ab\n", "", "")]
         [InlineData("STRING_DOUBLED", "\"a\"\"b\" and \"c\"", "\"a\"\"b\"", "\"c\"")]
         [InlineData("STRING_ESCAPED", "\"a\\\"b\" and \"c\"", "\"a\\\"b\"", "\"c\"")]
         [InlineData("STX_ANCHOR", "#list_1 text #a_b.", "#list_1", "#a_b")]
-        [InlineData("STX_CALL_PARAMS", "{cmd{a;b} x {bold y", "{cmd{a;b} ", "{bold ")]
+        [InlineData("STX_CALL_PARAMS", "{cmd{a;b} x {bold y {c{d}} z", "{cmd{a;b} ", "{bold ", "{c{d}} ")]
         [InlineData("TIME_SPAN", "1 d 12:30:00 and 2 d 23:59:59", "1 d 12:30:00", "2 d 23:59:59")]
         [InlineData("UK_SOCIAL_SECURITY", "AB123456C and CE654321D and BG123456A", "AB123456C", "CE654321D")]
-        [InlineData("URL_SQL_INJECTION", "1%27--", "", "%27", "--", "")]
+        [InlineData("URL_SQL_INJECTION", "a=1%27-- b;c#d%3B", "%27", "--", ";", "#", "%3B")]
         [InlineData("US_INSURANCE_MEDICARE_NUMBER", "A123456789B and 987654321C", "A123456789B", "987654321C")]
         [InlineData("US_STATES", "NY CA TX", "NY", "CA", "TX")]
         [InlineData("XML_CDATA_INJECTION", "<a> é <b>", "<a> ", " <b>")]
-        [InlineData("XML_ELEMENT", "<a href=\"x\">link</a> <b id=\"y\">bold</b>", "<a href=\"x\">link</a>", "<b id=\"y\">bold</b>")]
-        [InlineData("XSD_DURATION", "P1Y2M3DT4H5M6S and -PT5M", "P1Y2M3DT4H5M6S", "PT5M")]
+        [InlineData("XML_ELEMENT", "<a>link</a> <b id=\"y\">bold</b>", "<a>link</a>", "<b id=\"y\">bold</b>")]
+        [InlineData("XSD_DURATION", "P1Y2M3DT4H5M6S and -PT5M", "P1Y2M3DT4H5M6S", "-PT5M")]
         [InlineData("XTX_IMAGE", "{ga.png }) {gb }", "{ga.png ", "{gb ")]
-        [InlineData("YOU_TUBE", "https://www.youtube.com/watch?v=abc and youtu.be/xyz", "https://www.youtube.com/watch?v=", "youtu.be/")]
+        [InlineData("YOU_TUBE", "https://www.youtube.com/watch?v=abc&t=5 and youtu.be/xyz", "https://www.youtube.com/watch?v=abc&t=5", "youtu.be/xyz")]
         [InlineData("NAME_INLINE", "x {:name y {:n2\tz {:9a ", "{:name ", "{:n2\t")]
         [InlineData("Sentence", "Hello world. This is it! \"Quoted.\" Next", " ", " ", " ")]
         [InlineData("SINGLE_DECIMAL", "{cmd12 x {bold y", "{cmd12 ", "{bold ")]
@@ -93,7 +93,8 @@ namespace RegexLib.Tests
         [InlineData("XML_TAG", "<ns:a x='1' y=\"2\">text</ns:a>", "<ns:a x='1' y=\"2\">", "</ns:a>")]
         [InlineData("DATE_ISO", "due 2024-01-31, paid 20240205", "2024-01-31", "20240205")]
         [InlineData("PASS_WORD", "Passw0rd!", "Passw0rd")]
-        [InlineData("EMAIL_EXACT", "say:k\"Ann Lee\"ann.lee@x-y.org\n", "\"Ann Lee\"ann.lee@x-y.org")]
+        [InlineData("PASS_WORD", "Passw0rdabc")]
+        [InlineData("EMAIL_EXACT", "\"Ann Lee\"ann.lee@x-y.org\n", "\"Ann Lee\"ann.lee@x-y.org")]
         [InlineData("SQL", "select 1; select 'a;b' from t -- c;x\n; x", "select 1", "", " select 'a;b' from t -- c;x\n", "", " x", "")]
         [InlineData("IP_ADDRESS", "at 10.0.0.1 and 999.1.22.333", "10.0.0.1", "999.1.22.333")]
         [InlineData("IP_V4_ADDRESS", "10.0.0.1 and 1.2.3.256", "10.0.0.1", "1.2.3.25")]
@@ -101,7 +102,7 @@ namespace RegexLib.Tests
         [InlineData("REGEX_FILTER_LINQ_LOCAL_VAR_CLOSURES", "value(<>c__DisplayClass12).a == value(Foo+<>c__DisplayClass3).b", "value(<>c__DisplayClass12).", "value(Foo+<>c__DisplayClass3).")]
         [InlineData("URL", "see http://www.example.com/a?b=1 or ftp://files.x.org:21.", "http://www.example.com/a?b=1", "ftp://files.x.org:21")]
         [InlineData("US_SOCIAL_SECURITY2", "123-45-6789 and 772-01-0001", "123-45-6789", "772-01-0001")]
-        [InlineData("NETWORK_PROTOCOL", "https://a ~/b ftp://c", "https://", "ftp://")]
+        [InlineData("NETWORK_PROTOCOL", "https://a ~/b ftp://c", "https://", "~/", "ftp://")]
         [InlineData("US_SOCIAL_SECURITY", "123-45-6789 987-65-4321", "123-45-6789", "987-65-4321")]
         [InlineData("US_ZIP_CODE", "12345 98765-4321 123456789", "12345", "98765", "123456789")]
         [InlineData("SQL_CONNECTION_STRING_PATTERN", "UID=sa;PWD=x;Server=s;Database=d;IntegratedSecurity=SSPI;Password=p;UserId=u;", "UID=sa;PWD=x;", "Server=s;Database=d;IntegratedSecurity=SSPI;", "Password=p;UserId=u;")]
@@ -116,6 +117,19 @@ namespace RegexLib.Tests
         public void Finds_its_kind_of_text(string name, string input, params string[] expected)
         {
             Assert.Equal(expected, Create(name).Matches(input).Select(m => m.Value));
+        }
+
+        [Fact]
+        public void Unclosed_comment_fails_fast()
+        {
+            Assert.Empty(new C_COMMENT_MULTI(TimeSpan.FromSeconds(1)).Matches("/*" + new string(' ', 40)));
+        }
+
+        [Fact]
+        public void Image_tag_captures_its_parts()
+        {
+            Match m = new XTX_IMAGE().Match("{g{'icon';12;v}} ");
+            Assert.Equal(("{'icon'", "12", "v"), (m.Groups["Icon"].Value, m.Groups["Height"].Value, m.Groups["VerticalAlign"].Value));
         }
 
         [Theory]

@@ -69,7 +69,7 @@ namespace org.structs.root.Logging
 	public class HTTP_HEADER : Regex
 	{
         public HTTP_HEADER()
-            : base(@"^\s*[^\d\W]\w*\s*:",
+            : base(@"^\s*[^\d\W][\w-]*\s*:",
                                 RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace,
                                 Regex.InfiniteMatchTimeout)
         {

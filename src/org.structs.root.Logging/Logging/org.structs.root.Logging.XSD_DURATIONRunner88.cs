@@ -66,11 +66,6 @@ namespace org.structs.root.Logging
 						this.PushTrack(0);
 						this.PushStack(textpos);
 						this.PushTrack(1);
-						if (!this.IsBoundary(textpos, textbeg, textend))
-						{
-							step = Step.Backtrack;
-							break;
-						}
 						{
 							int available = textend - textpos;
 							if (available >= 1)
@@ -95,7 +90,7 @@ namespace org.structs.root.Logging
 						break;
 
 					case Step.Period:
-						if (!this.MatchChar(text, textend, ref textpos, 'P'))
+						if (!this.IsBoundary(textpos, textbeg, textend) || !this.MatchChar(text, textend, ref textpos, 'P'))
 						{
 							step = Step.Backtrack;
 							break;

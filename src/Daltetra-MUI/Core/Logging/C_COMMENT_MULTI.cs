@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 
 namespace org.structs.root.Logging {
 	public class C_COMMENT_MULTI : Regex {
-		private const string PatternText = "/\\*(\\s*|.*?)*\\*/";
+		private const string PatternText = "/\\*[\\s\\S]*?\\*/";
 		private const RegexOptions PatternOptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
 
 		public C_COMMENT_MULTI()

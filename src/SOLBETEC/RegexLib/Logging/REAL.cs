@@ -4,7 +4,7 @@ namespace org.structs.root.Logging
 {
 	public class REAL : Regex
 	{
-		private const string RealPattern = "\\b([-]|[.]|[-.]|[0-9])[0-9]*[.]*[0-9]+\\b";
+		private const string RealPattern = "([-]|[.]|[-.]|\\b[0-9])[0-9]*[.]*[0-9]+\\b";
 
 		private const RegexOptions RealOptions = RegexOptions.IgnorePatternWhitespace | RegexOptions.ExplicitCapture;
 

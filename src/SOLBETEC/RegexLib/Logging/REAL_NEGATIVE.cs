@@ -4,7 +4,7 @@ namespace org.structs.root.Logging
 {
 	public class REAL_NEGATIVE : Regex
 	{
-		private const string RealNegativePattern = "\\b([-]|[-.]|-[0-9])[0-9]*[.]*[0-9]+\\b";
+		private const string RealNegativePattern = "([-]|[-.]|-[0-9])[0-9]*[.]*[0-9]+\\b";
 
 		private const RegexOptions RealNegativeOptions = RegexOptions.IgnorePatternWhitespace | RegexOptions.ExplicitCapture;
 

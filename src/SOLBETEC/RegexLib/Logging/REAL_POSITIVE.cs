@@ -4,7 +4,7 @@ namespace org.structs.root.Logging
 {
 	public class REAL_POSITIVE : Regex
 	{
-		private const string RealPositivePattern = "\\b([.]|[0-9])[0-9]*[.]*[0-9]+\\b";
+		private const string RealPositivePattern = "([.]|\\b[0-9])[0-9]*[.]*[0-9]+\\b";
 
 		private const RegexOptions RealPositiveOptions = RegexOptions.IgnorePatternWhitespace | RegexOptions.ExplicitCapture;
 

@@ -5,11 +5,11 @@ namespace org.structs.root.Logging {
     /// <summary>
     /// <para><span class="description">Matches integer with only a negative sign</span></para>
     /// 
-    /// <div class="code">\b-([0-9])[0-9]*\b</div>
+    /// <div class="code">-([0-9])[0-9]*\b</div>
     /// </summary>
     public class INTEGER_NEGATIVE : Regex {
 
-        private const string Expression = "\\b-([0-9])[0-9]*\\b";
+        private const string Expression = "-([0-9])[0-9]*\\b";
 
         private const RegexOptions ExpressionOptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
 

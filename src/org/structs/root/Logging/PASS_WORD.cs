@@ -33,11 +33,11 @@ namespace org.structs.root.Logging
                 }
                 pos = (pos - 1);
             }
-            // (?=.*\d)(?=.*[a-z])(?=.*[A-Z])(?=.*[!@#$%^&amp;*()_+}{&quot;&quot;:;'?/&gt;.&lt;,])
+            // (?=.*\d)(?=.*[a-z])(?=.*[A-Z])(?=.*[!@#$%^&*()_+}{"":;'?/>.<,])
             if ((!this.LookaheadAnyInClass(text, textPos, textEnd, "\0\0\u0001\t") 
                         || (!this.LookaheadAnyInClass(text, textPos, textEnd, "\0\u0002\0a{") 
                         || (!this.LookaheadAnyInClass(text, textPos, textEnd, "\0\u0002\0A[") 
-                        || !this.LookaheadAnyInClass(text, textPos, textEnd, "\0\u001a\0!\"#-.0:<?A^`abghlnortv{|}~"))))) {
+                        || !this.LookaheadAnyInClass(text, textPos, textEnd, "\0\u000e\0!-.0:=>A^`{|}~"))))) {
                 return;
             }
             // .*\b
@@ -91,8 +91,8 @@ namespace org.structs.root.Logging
     public class PASS_WORD : Regex {
         
         public PASS_WORD() {
-            this.pattern = "(?=^.{8,30}$)(?=.*\\d)(?=.*[a-z])(?=.*[A-Z])(?=.*[!@#$%^&amp;*()_+}{&quot;&" +
-                "quot;:;\'?/&gt;.&lt;,]).*\\b";
+            this.pattern = "(?=^.{8,30}$)(?=.*\\d)(?=.*[a-z])(?=.*[A-Z])(?=.*[!@#$%^&*()_+}{\"\":;\'?/>.<,]" +
+                ").*\\b";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
             this.internalMatchTimeout = new TimeSpan(-10000L);
             this.factory = new PASS_WORDFactory89();

@@ -15,7 +15,7 @@ namespace org.structs.root.Logging
     public class XSD_DURATION : Regex {
         
         public XSD_DURATION() {
-            this.pattern = "\\b[-]?P(?!$)(?:\\d+Y)?(?:\\d+M)?(?:\\d+D)?(?:T(?!$)(?:\\d+H)?(?:\\d+M)?(?:\\d+(?:\\.\\d" +
+            this.pattern = "[-]?\\bP(?!$)(?:\\d+Y)?(?:\\d+M)?(?:\\d+D)?(?:T(?!$)(?:\\d+H)?(?:\\d+M)?(?:\\d+(?:\\.\\d" +
                 "+)?S)?)?\\b";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
             this.internalMatchTimeout = new TimeSpan(-10000L);
