@@ -652,4 +652,37 @@ public class STX_IMAGE : System.Text.RegularExpressions.Regex
 		internalMatchTimeout=matchTimeout;
 	}
 }
+
+    ///<summary>
+    ///<para>Matches an image tag of the form {g{'icon' text;Height;VerticalAlign}} followed by a space.</para>
+    ///<para>The command is captured as "cmd", the parts as "Icon", "Height" and "VerticalAlign".</para>
+    ///</summary>
+    public class XTX_IMAGE : Regex
+    {
+        private const string ImagePattern = "(?nx)\\{\r\n(?'cmd'g)(?'Icon'(\\{\\s*'[^']+'|[^'][^;,)]*))\\s* \r\n(;(?'Height'[^;})]*))?\\s*\r\n(;(?'VerticalAlign'[^;})]*))?\\s*\\}?\\}?\\s";
+
+        private const RegexOptions ImageOptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
+
+        /// <summary>
+        /// Construct the regex
+        /// </summary>
+        public XTX_IMAGE()
+            : base(ImagePattern, ImageOptions, Regex.InfiniteMatchTimeout)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="System.Text.RegularExpressions.Regex"/> class, using a time-out interval and a specified regular expression matching pattern.
+        /// </summary>
+        /// <param name='matchTimeout'>
+        /// A time-out interval, or <see cref='System.Text.RegularExpressions.Regex.InfiniteMatchTimeout'/> to indicate that the method should not time out.
+        /// </param>
+        /// <exception cref='ArgumentOutOfRangeException'>
+        /// <paramref name="matchTimeout"/> is negative, zero, or greater than approximately 24 days.
+        /// </exception>
+        public XTX_IMAGE(TimeSpan matchTimeout)
+            : base(ImagePattern, ImageOptions, matchTimeout)
+        {
+        }
+    }
 }

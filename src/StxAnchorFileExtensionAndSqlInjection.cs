@@ -5,33 +5,6 @@ using System.Text.RegularExpressions;
 namespace org.structs.root.Logging
 {
 
-    public class SINGLE_DECIMAL : Regex
-    {
-        public SINGLE_DECIMAL()
-        {
-            pattern = "(?nx)\t\\{(?'cmd'[^\\s{]*?)(?'p1'\\d+)?\\s";
-            roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            internalMatchTimeout = Regex.InfiniteMatchTimeout;
-            factory = new SINGLE_DECIMALFactory19();
-            capnames = new Hashtable();
-            capnames.Add("0", 0);
-            capnames.Add("cmd", 1);
-            capnames.Add("p1", 2);
-            capslist = new string[3];
-            capslist[0] = "0";
-            capslist[1] = "cmd";
-            capslist[2] = "p1";
-            capsize = 3;
-            InitializeReferences();
-        }
-
-        public SINGLE_DECIMAL(TimeSpan matchTimeout) : this()
-        {
-            Regex.ValidateMatchTimeout(matchTimeout);
-            internalMatchTimeout = matchTimeout;
-        }
-    }
-
     internal class STX_ANCHORRunner20: System.Text.RegularExpressions.RegexRunner
     {
         protected override void Go()
