@@ -320,7 +320,7 @@ namespace org.structs.root.Logging
         {
             pattern = "\\b(BE)[0-1]{1}[0-9]{9}$|^((BE)|(BE ))[0-1]{1}(\\d{3})([.]{1})(\\d{3})([.]{1})(\\d{3})";
             roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            internalMatchTimeout = InfiniteMatchTimeout;
 			factory = new BE_VATFactory97();
             capsize = 1;
             InitializeReferences();

@@ -11,7 +11,7 @@ namespace org.structs.root.Logging
 		{
 			pattern = "\\b[1-9][0-9][0-9][0-9]\\b";
 			roptions = System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
-			internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+			internalMatchTimeout = InfiniteMatchTimeout;
 			factory = new CH_ZIPFactory92();
 			capsize = 1;
 			InitializeReferences();

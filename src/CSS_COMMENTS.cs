@@ -214,7 +214,7 @@ namespace org.structs.root.Logging
         {
              this.pattern = "(?<!\")\\/\\*.+?\\*\\/(?!\")";
              this.roptions = System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
-             this.internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+             this.internalMatchTimeout = InfiniteMatchTimeout;
              this.factory = new CSS_COMMENTSFactory26();
              this.capsize = 1;
              InitializeReferences();

@@ -252,8 +252,8 @@ namespace org.structs.root.Logging {
         
         public CSV() {
             this.pattern = ";?(?:(\"(?\'val\'(?:[^\"]|\"\")*)\")|(?\'val\'[^;]*))";
-            this.roptions = ((System.Text.RegularExpressions.RegexOptions)(System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace));
-            this.internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+            this.roptions = System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new CSVFactory81();
             this.capnames = new Hashtable();
             this.capnames.Add("0", 0);
@@ -496,8 +496,8 @@ namespace org.structs.root.Logging {
         
         public CSV2() {
             this.pattern = "(?<=(?:^|,)\")(?:[^\"]|\"\")+";
-            this.roptions = ((System.Text.RegularExpressions.RegexOptions)(System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace));
-            this.internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+            this.roptions = System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new CSV2Factory82();
             this.capsize = 1;
             InitializeReferences();
@@ -1099,8 +1099,8 @@ namespace org.structs.root.Logging {
         public CSV3() {
             this.pattern = "\\A[^,\"]*(?=,)|(?:[^\",]*\"[^\"]*\"[^\",]*)+|[^\",]*\"[^\"]*\\Z|(?<=,)[^,]*(?=,)|(?" +
                 "<=,)[^,]*\\Z|\\A[^,]*\\Z";
-            this.roptions = ((System.Text.RegularExpressions.RegexOptions)(System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace));
-            this.internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+            this.roptions = System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new CSV3Factory83();
             this.capsize = 1;
             InitializeReferences();

@@ -85,7 +85,7 @@ namespace org.structs.root.Logging
         {
             this.pattern = "(/\\*(\\s*|.*?)*\\*/)|(//.*)";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = System.TimeSpan.FromTicks(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new C_COMMENTFactory76();
             this.capsize = 1;
             base.InitializeReferences();

@@ -68,7 +68,7 @@ namespace org.structs.root.Logging
         {
             this.pattern = "//.*";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = System.TimeSpan.FromTicks(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new C_COMMENT_LINEFactory77();
             this.capsize = 1;
             base.InitializeReferences();

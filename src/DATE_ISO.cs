@@ -181,7 +181,7 @@ namespace org.structs.root.Logging
             this.pattern = "\\b(\\d{4})\\D?(0[1-9]|1[0-2])\\D?([12]\\d|0[1-9]|3[01])(\\D?([01]\\d|2[0-3])\\D" +
                 "?([0-5]\\d)\\D?([0-5]\\d)?)?\\b";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = new TimeSpan(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new DATE_ISOFactory90();
             this.capsize = 1;
             this.InitializeReferences();

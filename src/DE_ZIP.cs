@@ -6,7 +6,7 @@ namespace org.structs.root.Logging {
         }
         public DE_ZIP(System.TimeSpan matchTimeout) : base(
                 "[D]?[-D]?[0-9]{5}",
-                ((System.Text.RegularExpressions.RegexOptions)((System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace))),
+                System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace,
                 matchTimeout) {
         }
     }

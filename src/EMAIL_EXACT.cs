@@ -904,7 +904,7 @@ namespace org.structs.root.Logging
         {
             this.pattern = "((\"[\\w-\\s]+\")|\\b([\\w-]+(?:\\.[\\w-]+)*)|(\"[\\w-\\s]+\")([\\w-]+(?:\\.[\\w-]+)*))(@((?:[\\w-]+\\.)*\\w[\\w-]{0,66})\\.([a-zA-Z]{2,6}(?:\\.[a-zA-Z]{2})?)$)|(@\\[?((25[0-5]\\.|2[0-4][0-9]\\.|1[0-9]{2}\\.|[0-9]{1,2}\\.))((25[0-5]|2[0-4][0-9]|1[0-9]{2}|[0-9]{1,2})\\.){2}(25[0-5]|2[0-4][0-9]|1[0-9]{2}|[0-9]{1,2})\\]?$)";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new EMAIL_EXACTFactory27();
             this.capsize = 1;
             InitializeReferences();

@@ -11,7 +11,7 @@ namespace org.structs.root.Logging
 		{
 			pattern = "((\\b[a-zA-Z]\\:)|(\\\\))(\\\\{1}|((\\\\{1})[^\\\\]([^/:*?<>\"" + "|]*))+)\\b";
 			roptions = System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
-			internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+			internalMatchTimeout = InfiniteMatchTimeout;
 			factory = new FILE_PATHFactory93();
 			capsize = 1;
 			InitializeReferences();

@@ -84,8 +84,8 @@ namespace org.structs.root.Logging {
     public class IP_ADDRESS : Regex {
         public IP_ADDRESS() {
             pattern = "\\b(?:\\d{1,3}\\.){3}\\d{1,3}\\b";
-            roptions = ((RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace));
-            internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
+            internalMatchTimeout = InfiniteMatchTimeout;
             factory = new org.structs.root.Logging.IP_ADDRESSFactory50();
             capsize = 1;
             InitializeReferences();
@@ -201,8 +201,8 @@ namespace org.structs.root.Logging {
     public class IP_V4_ADDRESS : Regex {
         public IP_V4_ADDRESS() {
             pattern = "\\b(25[0-5]|2[0-4]\\d|[0-1]?\\d?\\d)(\\.(25[0-5]|2[0-4]\\d|[0-1]?\\d?\\d)){3}";
-            roptions = ((RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace));
-            internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
+            internalMatchTimeout = InfiniteMatchTimeout;
             factory = new org.structs.root.Logging.IP_V4_ADDRESSFactory51();
             capsize = 1;
             InitializeReferences();
@@ -335,8 +335,8 @@ namespace org.structs.root.Logging {
     public class IP_V4_ADDRESS_W_COMMA : Regex {
         public IP_V4_ADDRESS_W_COMMA() {
             pattern = "\\b((((25[0-5]|2[0-4]\\d|[0-1]?\\d?\\d)(\\.(25[0-5]|2[0-4]\\d|[0-1]?\\d?\\d)){3}),?){1,10})\\b";
-            roptions = ((RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace));
-            internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
+            internalMatchTimeout = InfiniteMatchTimeout;
             factory = new org.structs.root.Logging.IP_V4_ADDRESS_W_COMMAFactory52();
             capsize = 1;
             InitializeReferences();

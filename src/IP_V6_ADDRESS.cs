@@ -331,7 +331,7 @@ namespace org.structs.root.Logging {
 			: base() {
 				pattern = "\\b((((?:[0-9a-fA-F]{1,4}:){7}[0-9a-fA-F]{1,4}),?){1,10})\\b";
 				roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-				internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+				internalMatchTimeout = InfiniteMatchTimeout;
 				factory = new IP_V6_ADDRESS_W_COMMAFactory54();
 				capsize = 1;
 				InitializeReferences();
@@ -600,7 +600,7 @@ namespace org.structs.root.Logging {
 			: base() {
 				pattern = "\\b(?:[0-9a-fA-F]{1,4}:){7}[0-9a-fA-F]{1,4}";
 				roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-				internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+				internalMatchTimeout = InfiniteMatchTimeout;
 				factory = new IP_V6_ADDRESS_STANDARDFactory55();
 				capsize = 1;
 				InitializeReferences();
@@ -1041,7 +1041,7 @@ namespace org.structs.root.Logging {
 			: base() {
 				pattern = "\\b(([0-9a-fA-F]{1,4}(:[0-9a-fA-F]{1,4})*)?)::(([0-9a-fA-F]{1,4}(:[0-9a-fA-F]{1,4})*)?)";
 				roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-				internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+				internalMatchTimeout = InfiniteMatchTimeout;
 				factory = new IP_V6_ADDRESS_HEX_COMPRESSEDFactory56();
 				capsize = 1;
 				InitializeReferences();

@@ -119,7 +119,7 @@ namespace org.structs.root.Logging
         {
             this.pattern = "ISBN\\s(?=[-0-9xX ]{13}$)(?:[0-9]+[- ]){3}[0-9]*[xX0-9]";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = System.TimeSpan.FromTicks(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new ISBNFactory74();
             this.capsize = 1;
             base.InitializeReferences();

@@ -94,7 +94,7 @@ namespace org.structs.root.Logging
             this.pattern = "(?=^.{8,30}$)(?=.*\\d)(?=.*[a-z])(?=.*[A-Z])(?=.*[!@#$%^&*()_+}{\"\":;\'?/>.<,]" +
                 ").*\\b";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = new TimeSpan(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new PASS_WORDFactory89();
             this.capsize = 1;
             this.InitializeReferences();

@@ -178,7 +178,7 @@ namespace org.structs.root.Logging
 		{
 			pattern = "value\\(.*?<>c__DisplayClass.?.?\\)\\.";
 			roptions = RegexOptions.ExplicitCapture | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace;
-			internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+			internalMatchTimeout = InfiniteMatchTimeout;
 			factory = new REGEX_FILTER_LINQ_LOCAL_VAR_CLOSURESFactory121();
 			capsize = 1;
 			InitializeReferences();

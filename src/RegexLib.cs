@@ -116,7 +116,7 @@ public class START_ANY: Regex {
 public START_ANY() {
 	pattern = "^.";
 	roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-	internalMatchTimeout =  TimeSpan.FromTicks(-10000);
+	internalMatchTimeout =  InfiniteMatchTimeout;
 	factory = new START_ANYFactory1();
 	capsize = 1;
 	InitializeReferences();
@@ -233,7 +233,7 @@ public class STOP_ANY: Regex {
 public STOP_ANY() {
 	pattern = "$";
 	roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-	internalMatchTimeout =  TimeSpan.FromTicks(-10000);
+	internalMatchTimeout =  InfiniteMatchTimeout;
 	factory = new STOP_ANYFactory2();
 	capsize = 1;
 	InitializeReferences();
@@ -368,7 +368,7 @@ public class CR: Regex {
 public CR() {
 	pattern = "(?-mx:\\r)";
 	roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-	internalMatchTimeout =  TimeSpan.FromTicks(-10000);
+	internalMatchTimeout =  InfiniteMatchTimeout;
 	factory = new CRFactory3();
 	capsize = 1;
 	InitializeReferences();
@@ -503,7 +503,7 @@ public class LF: Regex {
 public LF() {
 	pattern = "(?-mx:\\n)";
 	roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-	internalMatchTimeout =  TimeSpan.FromTicks(-10000);
+	internalMatchTimeout =  InfiniteMatchTimeout;
 	factory = new LFFactory4();
 	capsize = 1;
 	InitializeReferences();
@@ -683,7 +683,7 @@ public class CR_LF: Regex {
 public CR_LF() {
 	pattern = "(?-mx:\\r?\\n)";
 	roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-	internalMatchTimeout =  TimeSpan.FromTicks(-10000);
+	internalMatchTimeout =  InfiniteMatchTimeout;
 	factory = new CR_LFFactory5();
 	capsize = 1;
 	InitializeReferences();
@@ -772,7 +772,7 @@ public class MATCH_ALL: Regex {
 public MATCH_ALL() {
 	pattern = ".*";
 	roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-	internalMatchTimeout =  TimeSpan.FromTicks(-10000);
+	internalMatchTimeout =  InfiniteMatchTimeout;
 	factory = new MATCH_ALLFactory6();
 	capsize = 1;
 	InitializeReferences();
@@ -942,7 +942,7 @@ public class MATCH_NONE: Regex {
 public MATCH_NONE() {
 	pattern = "\\A(?!x)x";
 	roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-	internalMatchTimeout =  TimeSpan.FromTicks(-10000);
+	internalMatchTimeout =  InfiniteMatchTimeout;
 	factory = new MATCH_NONEFactory7();
 	capsize = 1;
 	InitializeReferences();
@@ -1192,7 +1192,7 @@ public class LINK_NO_SPACES: Regex {
 public LINK_NO_SPACES() {
 	pattern = "\\{h(?'link'\\S+).*?\\}\t#Link directly at {h-Command; with Alias";
 	roptions =  RegexOptions.ExplicitCapture | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace;
-	internalMatchTimeout =  TimeSpan.FromTicks(-10000);
+	internalMatchTimeout =  InfiniteMatchTimeout;
 	factory = new LINK_NO_SPACESFactory8();
 	capnames = new Hashtable();
 	capnames.Add("link", 1);

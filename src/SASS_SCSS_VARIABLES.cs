@@ -6,7 +6,7 @@ namespace org.structs.root.Logging {
         }
         public SASS_SCSS_VARIABLES(System.TimeSpan matchTimeout) : base(
                 "\\$(?<key>.+):\\s*(?<value>.+);",
-                ((System.Text.RegularExpressions.RegexOptions)((System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace))),
+                System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace,
                 matchTimeout) {
         }
     }

@@ -848,7 +848,7 @@ namespace org.structs.root.Logging
         {
             this.pattern = "(\"(\\\\.|[^\"\\\\])*\"|'(\\\\.|[^'\\\\])*'|`(\\\\.|[^`\\\\])*`|\\s?(\\#|--\\ )[^\\n]*(?=[\\r\\n])|/\\*([^*]|\\*(?!/))*\\*/|([^\"';`](?!--\\ |\\#|/\\*))*([^\"';`](?=--\\ |\\#|/\\*))?)*";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = System.TimeSpan.FromTicks(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new SQLFactory113();
             this.capsize = 1;
             InitializeReferences();

@@ -781,7 +781,7 @@ namespace org.structs.root.Logging
         {
             this.pattern = SensitiveInfoFilter.SQL_CONNECTION_STRING_PATTERN;
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new SQL_CONNECTION_STRING_PATTERNFactory59();
             this.capsize = 1;
             InitializeReferences();
@@ -1103,7 +1103,7 @@ namespace org.structs.root.Logging
         {
             this.pattern = "(?:Server|DataSource)=(?:[a-zA-Z0-9_.,?\\-](?:\\\\[a-zA-Z0-9_.,?\\-])?){1,30};";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new SQL_CONNECTION_STRING_SERVER_PATTERNFactory60();
             this.capsize = 1;
             InitializeReferences();
@@ -1395,7 +1395,7 @@ namespace org.structs.root.Logging
         {
             this.pattern = "((((Database)|(Initial Catalog)){1}[=]{1}([A-Za-z0-9_?]\\s?){1,30};){1})";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new SQL_CONNECTION_STRING_DATABASE_PATTERNFactory61();
             this.capsize = 1;
             InitializeReferences();

@@ -280,7 +280,7 @@ public class STX_CAMEL_PARAM : System.Text.RegularExpressions.Regex
 	{
 		pattern="(?nx)\t\\{(?'cmd'\\p{Ll}+)(?'p1'[^\\s{]*)?\\s";
 		roptions=System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
-		internalMatchTimeout=new System.TimeSpan(System.Convert.ToInt64("-10000"));
+		internalMatchTimeout=InfiniteMatchTimeout;
 		factory=new STX_CAMEL_PARAMFactory18();
 		capnames=new System.Collections.Hashtable();
 		capnames.Add(@"0",0);

@@ -379,7 +379,7 @@ public STX_FORMULA() {
 		" \\}))\\s\t\t#opt. Brace + Space";
 roptions = RegexOptions.ExplicitCapture | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace
 			| RegexOptions.RightToLeft;
-internalMatchTimeout = TimeSpan.FromTicks(-10000);
+internalMatchTimeout = InfiniteMatchTimeout;
 factory = new STX_FORMULAFactory14();
 capnames = new Hashtable();	
 capnames.Add("p7", 8);

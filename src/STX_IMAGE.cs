@@ -627,7 +627,7 @@ public class STX_IMAGE : System.Text.RegularExpressions.Regex
 	{
 		pattern="(?nx)\\{g(\r\n(?'link'([^{\\s]*))\r\n|\\{\r\n\t(?'Icon'\t´; | ´\\} | [^;}]*)\t#Icon URL must be given!\r\n\t(?'Height'\t;[^;}]*)?\t\t\t#Height is optional either absolute or *LineHeight\r\n\t(?'VerticalAlign'\t;[^;}]*)?\t#^v or -\r\n\t(?'Width'\t;[^;}]*)?\t\t#optional\r\n\\}?)\\s";
 		roptions=System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
-		internalMatchTimeout=new System.TimeSpan(System.Convert.ToInt64("-10000"));
+		internalMatchTimeout=InfiniteMatchTimeout;
 		factory=new STX_IMAGEFactory17();
 		capnames=new System.Collections.Hashtable();
 		capnames.Add(@"0",0);

@@ -411,7 +411,7 @@ namespace org.structs.root.Logging {
         {
             pattern = "(?<=[\\w\\s](?:[\\.\\!\\? ]+[\\x20]*[\\x22\\xBB]*))(?:\\s+(?![\\x22\\xBB](?!\\w)))";
             roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            internalMatchTimeout = InfiniteMatchTimeout;
             factory = new SentenceFactory96();
             capsize = 1;
             InitializeReferences();

@@ -279,7 +279,7 @@ namespace org.structs.root.Logging
         {
             pattern = "([0-9]+)\\s(d)\\s(([0-1][0-9])|([2][0-3])):([0-5][0-9]):([0-5][0-9])";
             roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            internalMatchTimeout = InfiniteMatchTimeout;
             factory = new TIME_SPANFactory98();
             capsize = 1;
             InitializeReferences();

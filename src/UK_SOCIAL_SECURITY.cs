@@ -386,7 +386,7 @@ namespace org.structs.root.Logging
         {
             pattern = "\\b([A-CEGHJ-PR-TW-Z]{1}[A-CEGHJ-NPR-TW-Z]{1}(?<!BG|GB|NK|KN|TN|NT|ZZ))[0-9]{6}[A-DFM]{1}\\b";
             roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            internalMatchTimeout = TimeSpan.FromTicks(-10000L);
+            internalMatchTimeout = InfiniteMatchTimeout;
             factory = new UK_SOCIAL_SECURITYFactory99();
             capsize = 1;
             InitializeReferences();

@@ -8,7 +8,7 @@ namespace org.structs.root.Logging
         private const RegexOptions MedicareNumberOptions = RegexOptions.IgnorePatternWhitespace | RegexOptions.ExplicitCapture;
 
         public US_INSURANCE_MEDICARE_NUMBER()
-            : base(MedicareNumberPattern, MedicareNumberOptions, System.TimeSpan.FromTicks(-10000L))
+            : base(MedicareNumberPattern, MedicareNumberOptions, InfiniteMatchTimeout)
         {
         }
         public US_INSURANCE_MEDICARE_NUMBER(System.TimeSpan timeout)

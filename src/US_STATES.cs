@@ -11,7 +11,7 @@ namespace org.structs.root.Logging
 		{
 			pattern = "(?:(A[KLRZ]|C[AOT]|D[CE]|FL|GA|HI|I[ADLN]|K[SY]|LA|M[ADEINOST]|N[CDEHJMVY]|O[HKR]|P[AR]|RI|S[CD]|T[NX]|UT|V[AIT]|W[AIVY]))";
 			roptions = System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
-			internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+			internalMatchTimeout = InfiniteMatchTimeout;
 			factory = new US_STATESFactory91();
 			capsize = 1;
 			InitializeReferences();

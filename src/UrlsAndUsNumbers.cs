@@ -244,7 +244,7 @@ namespace org.structs.root.Logging {
         public URL() {
             pattern = "\\b(ht|f)tp(s?)\\:\\/\\/[0-9a-zA-Z]([-.\\w]*[0-9a-zA-Z])?(:[0-9]+)?(\\/[-a-zA-Z0-9.?,'/\\\\+&%$#_=~]*)?";
             roptions = (System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace);
-            internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+            internalMatchTimeout = InfiniteMatchTimeout;
             factory = new URLFactory31();
             capsize = 1;
             InitializeReferences();
@@ -446,7 +446,7 @@ namespace org.structs.root.Logging {
         public NETWORK_PROTOCOL() {
             pattern = "(\\b(ht|f)tp(s?)\\:\\/\\/|~/|/)";
             roptions = (System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace);
-            internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+            internalMatchTimeout = InfiniteMatchTimeout;
             factory = new NETWORK_PROTOCOLFactory32();
             capsize = 1;
             InitializeReferences();
@@ -605,7 +605,7 @@ namespace org.structs.root.Logging {
         public US_SOCIAL_SECURITY() {
             pattern = "\\b(([0-9]{3}-[0-9]{2}-[0-9]{4})|([0-9]{9})$)";
             roptions = (System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace);
-            internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+            internalMatchTimeout = InfiniteMatchTimeout;
             factory = new US_SOCIAL_SECURITYFactory33();
             capsize = 1;
             InitializeReferences();
@@ -939,7 +939,7 @@ namespace org.structs.root.Logging {
         public US_SOCIAL_SECURITY2() {
             pattern = "\\b(?!000)(?!666)([0-6]\\d{2}|7[0-2][0-9]|73[0-3]|7[56][0-9]|77[0-2])-(?!00)\\d{2}-(?!0000)\\d{4}";
             roptions = (System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace);
-            internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+            internalMatchTimeout = InfiniteMatchTimeout;
             factory = new US_SOCIAL_SECURITY2Factory34();
             capsize = 1;
             InitializeReferences();
@@ -1105,7 +1105,7 @@ namespace org.structs.root.Logging {
         public US_ZIP_CODE() {
             pattern = "\\b([0-9]{5}|[0-9]{5}\\-[0-9]{4}|[0-9]{9})\\b";
             roptions = (System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace);
-            internalMatchTimeout = System.TimeSpan.FromTicks(-10000);
+            internalMatchTimeout = InfiniteMatchTimeout;
             factory = new US_ZIP_CODEFactory35();
             capsize = 1;
             InitializeReferences();

@@ -6,7 +6,7 @@ namespace org.structs.root.Logging {
         }
         public XML_CDATA_INJECTION(System.TimeSpan matchTimeout) : base(
                 "([a-zA-Z0-9\\-\\$\\s\\.#@%^*\\(\\){}|:;,?+=/]*[<>\'\\\"!&\\[\\]]+\r\n(?\'f\'(\\s|)CDATA(\\s|))*\r\n[a-zA-Z0-9<>\'\\\"!&\\[\\]\\-\\$\\s\\.#@%^*\\(\\){}|:;,?+=/]*)+",
-                ((System.Text.RegularExpressions.RegexOptions)((System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace))),
+                System.Text.RegularExpressions.RegexOptions.ExplicitCapture | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace,
                 matchTimeout) {
         }
     }

@@ -79,7 +79,7 @@ namespace org.structs.root.Logging
         {
             this.pattern = "<!--((?!-->).)*-->";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = System.TimeSpan.FromTicks(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new XML_COMMENTFactory75();
             this.capsize = 1;
             base.InitializeReferences();

@@ -571,7 +571,7 @@ namespace org.structs.root.Logging
         {
             this.pattern = "(?<STag><)[/\\?\\s]*(?<Prefix>\\w*:)*(?<TagName>\\w*)\\s*(?<Attributes>(?<Attribute>((?<Prefix>\\w*)\\s*:\\s*)*(?<Name>\\w*)\\s*=\\s*(?<Value>\"[^\"]*\"|\'[^\']*\'|[^>\\s]*)\\s*)*)\\s*/?(?<ETag>>)";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = System.TimeSpan.FromTicks(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new XML_TAGFactory73();
             this.capnames = new System.Collections.Hashtable();
             this.capnames.Add("Attribute", 5);

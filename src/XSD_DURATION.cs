@@ -18,7 +18,7 @@ namespace org.structs.root.Logging
             this.pattern = "[-]?\\bP(?!$)(?:\\d+Y)?(?:\\d+M)?(?:\\d+D)?(?:T(?!$)(?:\\d+H)?(?:\\d+M)?(?:\\d+(?:\\.\\d" +
                 "+)?S)?)?\\b";
             this.roptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
-            this.internalMatchTimeout = new TimeSpan(-10000L);
+            this.internalMatchTimeout = InfiniteMatchTimeout;
             this.factory = new XSD_DURATIONFactory88();
             this.capsize = 1;
             this.InitializeReferences();

@@ -8,7 +8,7 @@ namespace org.structs.root.Logging
         private const RegexOptions YouTubeOptions = RegexOptions.IgnorePatternWhitespace | RegexOptions.ExplicitCapture;
 
         public YOU_TUBE()
-            : base(YouTubePattern, YouTubeOptions, System.TimeSpan.FromTicks(-10000L))
+            : base(YouTubePattern, YouTubeOptions, InfiniteMatchTimeout)
         {
         }
         public YOU_TUBE(System.TimeSpan timeout)
