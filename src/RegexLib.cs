@@ -5,98 +5,94 @@ namespace org.structs.root.Logging {
 internal class START_ANYRunner1: RegexRunner {
 protected override void Go() {
 
-		  START_ANYRunner1 CompiledEvaluator = this;
 		  int
 		  	runtrack_position, 
 		  	runstack_position, 
 		  	matchstart;
 
-		string runtext = CompiledEvaluator.runtext;
-		int runtextbeg = CompiledEvaluator.runtextbeg;
-		int runtextend = CompiledEvaluator.runtextend;
+		string runtext = this.runtext;
+		int runtextbeg = this.runtextbeg;
+		int runtextend = this.runtextend;
 
-		int search_position = CompiledEvaluator.runtextpos;
+		int search_position = runtextpos;
 
-		int[] runtrack = CompiledEvaluator.runtrack;
+		int[] runtrack = this.runtrack;
 		// cache the global back-tracking stack pointer 
-		runtrack_position = CompiledEvaluator.runtrackpos;
-		int[] runstack = CompiledEvaluator.runstack;
-		runstack_position = CompiledEvaluator.runstackpos;
+		runtrack_position = runtrackpos;
+		int[] runstack = this.runstack;
+		runstack_position = runstackpos;
 
 		// place our current string position on the track 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runtrack[--runtrack_position] = search_position;
 		runtrack[--runtrack_position] = 0;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runstack[--runstack_position] = search_position;
 		runtrack[--runtrack_position] = 1;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 
 		bool matched = false;
 		if (search_position <= runtextbeg)
 		{
-			CompiledEvaluator.CheckTimeout();
+			CheckTimeout();
 			matched = search_position < runtextend && runtext[search_position++] != '\n';
 		}
 
 		if (matched)
 		{
-			CompiledEvaluator.CheckTimeout();
+			CheckTimeout();
 			matchstart = runstack[runstack_position++];
-			CompiledEvaluator.Capture(0, matchstart, search_position);
+			Capture(0, matchstart, search_position);
 			runtrack[--runtrack_position] = matchstart;
 			runtrack[--runtrack_position] = 2;
 
-			CompiledEvaluator.CheckTimeout();
-			CompiledEvaluator.runtextpos = search_position;
+			CheckTimeout();
+			runtextpos = search_position;
 			return;
 		}
 
 		while (true)
 		{
-			CompiledEvaluator.runtrackpos = runtrack_position;
-			CompiledEvaluator.runstackpos = runstack_position;
+			runtrackpos = runtrack_position;
+			runstackpos = runstack_position;
 
-			CompiledEvaluator.EnsureStorage();
+			EnsureStorage();
 
-			runtrack_position = CompiledEvaluator.runtrackpos;
-			runstack_position = CompiledEvaluator.runstackpos;
+			runtrack_position = runtrackpos;
+			runstack_position = runstackpos;
 
-			runtrack = CompiledEvaluator.runtrack;
-			runstack = CompiledEvaluator.runstack;
+			runtrack = this.runtrack;
+			runstack = this.runstack;
 
 			switch(runtrack[runtrack_position++])
 			{
 				case 1:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack_position++;
 					break;
 				case 2:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack[--runstack_position] = runtrack[runtrack_position++];
-					CompiledEvaluator.Uncapture();
+					Uncapture();
 					break;
 				default:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					search_position = runtrack[runtrack_position++];
-					CompiledEvaluator.CheckTimeout();
-					CompiledEvaluator.runtextpos = search_position;
+					CheckTimeout();
+					runtextpos = search_position;
 					return;
 			}
 		}
 	}
 protected override bool FindFirstChar() {
-		
-		  START_ANYRunner1 ExecutionObject = this;
+		int runtextbeg = this.runtextbeg;
+		int runtextend = this.runtextend;
 
-		int runtextbeg = ExecutionObject.runtextbeg;
-		int runtextend = ExecutionObject.runtextend;
-
-		if (ExecutionObject.runtextpos > runtextbeg)
+		if (runtextpos > runtextbeg)
 		{
-			ExecutionObject.runtextpos = runtextend;
+			runtextpos = runtextend;
 			return false;
 		}
 		return true;
@@ -131,90 +127,86 @@ public START_ANY(TimeSpan matchTimeout) :
 internal class STOP_ANYRunner2: RegexRunner {
 protected override void Go() {
 
-		  STOP_ANYRunner2 CompiledEvaluator = this;
 		  int
 		  	runtrack_position, 
 		  	runstack_position, 
 		  	matchstart;
 
-		string runtext = CompiledEvaluator.runtext;
-		int runtextend = CompiledEvaluator.runtextend;
+		string runtext = this.runtext;
+		int runtextend = this.runtextend;
 
-		int search_position = CompiledEvaluator.runtextpos;
+		int search_position = runtextpos;
 
-		int[] runtrack = CompiledEvaluator.runtrack;
+		int[] runtrack = this.runtrack;
 		// cache the global back-tracking stack pointer 
-		runtrack_position = CompiledEvaluator.runtrackpos;
-		int[] runstack = CompiledEvaluator.runstack;
-		runstack_position = CompiledEvaluator.runstackpos;
+		runtrack_position = runtrackpos;
+		int[] runstack = this.runstack;
+		runstack_position = runstackpos;
 
 		// place our current string position on the track 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runtrack[--runtrack_position] = search_position;
 		runtrack[--runtrack_position] = 0;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runstack[--runstack_position] = search_position;
 		runtrack[--runtrack_position] = 1;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 
 		if (!(search_position < runtextend-1
 || search_position < runtextend && runtext[search_position]!='\n'))
 		{
-			CompiledEvaluator.CheckTimeout();
+			CheckTimeout();
 			matchstart = runstack[runstack_position++];
-			CompiledEvaluator.Capture(0, matchstart, search_position);
+			Capture(0, matchstart, search_position);
 			runtrack[--runtrack_position] = matchstart;
 			runtrack[--runtrack_position] = 2;
 
-			CompiledEvaluator.CheckTimeout();
-			CompiledEvaluator.runtextpos = search_position;
+			CheckTimeout();
+			runtextpos = search_position;
 			return;
 		}
 
 		while (true)
 		{
-			CompiledEvaluator.runtrackpos = runtrack_position;
-			CompiledEvaluator.runstackpos = runstack_position;
+			runtrackpos = runtrack_position;
+			runstackpos = runstack_position;
 
-			CompiledEvaluator.EnsureStorage();
+			EnsureStorage();
 
-			runtrack_position = CompiledEvaluator.runtrackpos;
-			runstack_position = CompiledEvaluator.runstackpos;
+			runtrack_position = runtrackpos;
+			runstack_position = runstackpos;
 
-			runtrack = CompiledEvaluator.runtrack;
-			runstack = CompiledEvaluator.runstack;
+			runtrack = this.runtrack;
+			runstack = this.runstack;
 
 			switch(runtrack[runtrack_position++])
 			{
 				case 1:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack_position++;
 					break;
 				case 2:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack[--runstack_position] = runtrack[runtrack_position++];
-					CompiledEvaluator.Uncapture();
+					Uncapture();
 					break;
 				default:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					search_position = runtrack[runtrack_position++];
-					CompiledEvaluator.CheckTimeout();
-					CompiledEvaluator.runtextpos = search_position;
+					CheckTimeout();
+					runtextpos = search_position;
 					return;
 			}
 		}
 	}
 protected override bool FindFirstChar() {
-		
-		  STOP_ANYRunner2 ExecutionObject = this;
+		int runtextend = this.runtextend;
 
-		int runtextend = ExecutionObject.runtextend;
-
-		if (ExecutionObject.runtextpos < runtextend-1)
+		if (runtextpos < runtextend-1)
 		{
-			ExecutionObject.runtextpos = runtextend-1;
+			runtextpos = runtextend-1;
 		}
 		return true;
 	}
@@ -248,108 +240,106 @@ public STOP_ANY(TimeSpan matchTimeout) :
 internal class CRRunner3: RegexRunner {
 protected override void Go() {
 
-		  CRRunner3 CompiledEvaluator = this;
 		  int
 		  	runtrack_position, 
 		  	runstack_position, 
 		  	matchstart;
 
-		string runtext = CompiledEvaluator.runtext;
-		int runtextend = CompiledEvaluator.runtextend;
+		string runtext = this.runtext;
+		int runtextend = this.runtextend;
 
-		int search_position = CompiledEvaluator.runtextpos;
+		int search_position = runtextpos;
 
-		int[] runtrack = CompiledEvaluator.runtrack;
+		int[] runtrack = this.runtrack;
 		// cache the global back-tracking stack pointer 
-		runtrack_position = CompiledEvaluator.runtrackpos;
-		int[] runstack = CompiledEvaluator.runstack;
-		runstack_position = CompiledEvaluator.runstackpos;
+		runtrack_position = runtrackpos;
+		int[] runstack = this.runstack;
+		runstack_position = runstackpos;
 
 		// place our current string position on the track 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runtrack[--runtrack_position] = search_position;
 		runtrack[--runtrack_position] = 0;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runstack[--runstack_position] = search_position;
 		runtrack[--runtrack_position] = 1;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 
 		if (search_position < runtextend && runtext[search_position++] == '\r')
 		{
-			CompiledEvaluator.CheckTimeout();
+			CheckTimeout();
 			matchstart = runstack[runstack_position++];
-			CompiledEvaluator.Capture(0, matchstart, search_position);
+			Capture(0, matchstart, search_position);
 			runtrack[--runtrack_position] = matchstart;
 			runtrack[--runtrack_position] = 2;
 
-			CompiledEvaluator.CheckTimeout();
-			CompiledEvaluator.runtextpos = search_position;
+			CheckTimeout();
+			runtextpos = search_position;
 			return;
 		}
 
 		while (true)
 		{
-			CompiledEvaluator.runtrackpos = runtrack_position;
-			CompiledEvaluator.runstackpos = runstack_position;
+			runtrackpos = runtrack_position;
+			runstackpos = runstack_position;
 
-			CompiledEvaluator.EnsureStorage();
+			EnsureStorage();
 
-			runtrack_position = CompiledEvaluator.runtrackpos;
-			runstack_position = CompiledEvaluator.runstackpos;
+			runtrack_position = runtrackpos;
+			runstack_position = runstackpos;
 
-			runtrack = CompiledEvaluator.runtrack;
-			runstack = CompiledEvaluator.runstack;
+			runtrack = this.runtrack;
+			runstack = this.runstack;
 
 			switch(runtrack[runtrack_position++])
 			{
 				case 1:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack_position++;
 					break;
 				case 2:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack[--runstack_position] = runtrack[runtrack_position++];
-					CompiledEvaluator.Uncapture();
+					Uncapture();
 					break;
 				default:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					search_position = runtrack[runtrack_position++];
-					CompiledEvaluator.CheckTimeout();
-					CompiledEvaluator.runtextpos = search_position;
+					CheckTimeout();
+					runtextpos = search_position;
 					return;
 			}
 		}
 	}
 protected override bool FindFirstChar() {
 		
-		  CRRunner3 ExecutionObject = this;
 		  int
 		  	start_point;
 		  int
 		  	end_point;
 
-		int runtextend = ExecutionObject.runtextend;
+		int runtextend = this.runtextend;
 
-		string loop_expression = ExecutionObject.runtext;
+		string text = this.runtext;
 
-		start_point = ExecutionObject.runtextpos + 0;
+		start_point = runtextpos + 0;
 
 		end_point = runtextend;
 
 		while (start_point < end_point)
 		{
-			if (loop_expression[start_point] == '\r')
+			if (text[start_point] == '\r')
 			{
-				ExecutionObject.runtextpos = start_point;
+				runtextpos = start_point;
 				return true;
 			}
 
 			start_point++;
 		}
 
-		ExecutionObject.runtextpos = runtextend;
+		runtextpos = runtextend;
 
 		return false;
 	}
@@ -383,108 +373,106 @@ public CR(TimeSpan matchTimeout) :
 internal class LFRunner4: RegexRunner {
 protected override void Go() {
 
-		  LFRunner4 CompiledEvaluator = this;
 		  int
 		  	runtrack_position, 
 		  	runstack_position, 
 		  	matchstart;
 
-		string runtext = CompiledEvaluator.runtext;
-		int runtextend = CompiledEvaluator.runtextend;
+		string runtext = this.runtext;
+		int runtextend = this.runtextend;
 
-		int search_position = CompiledEvaluator.runtextpos;
+		int search_position = runtextpos;
 
-		int[] runtrack = CompiledEvaluator.runtrack;
+		int[] runtrack = this.runtrack;
 		// cache the global back-tracking stack pointer 
-		runtrack_position = CompiledEvaluator.runtrackpos;
-		int[] runstack = CompiledEvaluator.runstack;
-		runstack_position = CompiledEvaluator.runstackpos;
+		runtrack_position = runtrackpos;
+		int[] runstack = this.runstack;
+		runstack_position = runstackpos;
 
 		// place our current string position on the track 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runtrack[--runtrack_position] = search_position;
 		runtrack[--runtrack_position] = 0;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runstack[--runstack_position] = search_position;
 		runtrack[--runtrack_position] = 1;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 
 		if (search_position < runtextend && runtext[search_position++] == '\n')
 		{
-			CompiledEvaluator.CheckTimeout();
+			CheckTimeout();
 			matchstart = runstack[runstack_position++];
-			CompiledEvaluator.Capture(0, matchstart, search_position);
+			Capture(0, matchstart, search_position);
 			runtrack[--runtrack_position] = matchstart;
 			runtrack[--runtrack_position] = 2;
 
-			CompiledEvaluator.CheckTimeout();
-			CompiledEvaluator.runtextpos = search_position;
+			CheckTimeout();
+			runtextpos = search_position;
 			return;
 		}
 
 		while (true)
 		{
-			CompiledEvaluator.runtrackpos = runtrack_position;
-			CompiledEvaluator.runstackpos = runstack_position;
+			runtrackpos = runtrack_position;
+			runstackpos = runstack_position;
 
-			CompiledEvaluator.EnsureStorage();
+			EnsureStorage();
 
-			runtrack_position = CompiledEvaluator.runtrackpos;
-			runstack_position = CompiledEvaluator.runstackpos;
+			runtrack_position = runtrackpos;
+			runstack_position = runstackpos;
 
-			runtrack = CompiledEvaluator.runtrack;
-			runstack = CompiledEvaluator.runstack;
+			runtrack = this.runtrack;
+			runstack = this.runstack;
 
 			switch(runtrack[runtrack_position++])
 			{
 				case 1:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack_position++;
 					break;
 				case 2:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack[--runstack_position] = runtrack[runtrack_position++];
-					CompiledEvaluator.Uncapture();
+					Uncapture();
 					break;
 				default:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					search_position = runtrack[runtrack_position++];
-					CompiledEvaluator.CheckTimeout();
-					CompiledEvaluator.runtextpos = search_position;
+					CheckTimeout();
+					runtextpos = search_position;
 					return;
 			}
 		}
 	}
 protected override bool FindFirstChar() {
 		
-		  LFRunner4 ExecutionObject = this;
 		  int
 		  	start_point;
 		  int
 		  	end_point;
 
-		int runtextend = ExecutionObject.runtextend;
+		int runtextend = this.runtextend;
 
-		string loop_expression = ExecutionObject.runtext;
+		string text = this.runtext;
 
-		start_point = ExecutionObject.runtextpos + 0;
+		start_point = runtextpos + 0;
 
 		end_point = runtextend;
 
 		while (start_point < end_point)
 		{
-			if (loop_expression[start_point] == '\n')
+			if (text[start_point] == '\n')
 			{
-				ExecutionObject.runtextpos = start_point;
+				runtextpos = start_point;
 				return true;
 			}
 
 			start_point++;
 		}
 
-		ExecutionObject.runtextpos = runtextend;
+		runtextpos = runtextend;
 
 		return false;
 	}
@@ -518,33 +506,32 @@ public LF(TimeSpan matchTimeout) :
 internal class CR_LFRunner5: RegexRunner {
 protected override void Go() {
 
-		  CR_LFRunner5 CompiledEvaluator = this;
 		  int
 		  	runtrack_position, 
 		  	runstack_position, 
 		  	matchstart;
 
-		string runtext = CompiledEvaluator.runtext;
-		int runtextend = CompiledEvaluator.runtextend;
+		string runtext = this.runtext;
+		int runtextend = this.runtextend;
 
-		int search_position = CompiledEvaluator.runtextpos;
+		int search_position = runtextpos;
 
-		int[] runtrack = CompiledEvaluator.runtrack;
+		int[] runtrack = this.runtrack;
 		// cache the global back-tracking stack pointer 
-		runtrack_position = CompiledEvaluator.runtrackpos;
-		int[] runstack = CompiledEvaluator.runstack;
-		runstack_position = CompiledEvaluator.runstackpos;
+		runtrack_position = runtrackpos;
+		int[] runstack = this.runstack;
+		runstack_position = runstackpos;
 
 		// place our current string position on the track 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runtrack[--runtrack_position] = search_position;
 		runtrack[--runtrack_position] = 0;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runstack[--runstack_position] = search_position;
 		runtrack[--runtrack_position] = 1;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		int count1a = runtextend - search_position;
 		if (count1a >= 1)
 			count1a = 1;
@@ -568,44 +555,44 @@ protected override void Go() {
 
 		while (true)
 		{
-			CompiledEvaluator.CheckTimeout();
+			CheckTimeout();
 
 			if (search_position < runtextend && runtext[search_position++] == '\n')
 			{
-				CompiledEvaluator.CheckTimeout();
+				CheckTimeout();
 				matchstart = runstack[runstack_position++];
-				CompiledEvaluator.Capture(0, matchstart, search_position);
+				Capture(0, matchstart, search_position);
 				runtrack[--runtrack_position] = matchstart;
 				runtrack[--runtrack_position] = 3;
 
-				CompiledEvaluator.CheckTimeout();
-				CompiledEvaluator.runtextpos = search_position;
+				CheckTimeout();
+				runtextpos = search_position;
 				return;
 			}
 
 			bool retry = false;
 			while (!retry)
 			{
-				CompiledEvaluator.runtrackpos = runtrack_position;
-				CompiledEvaluator.runstackpos = runstack_position;
+				runtrackpos = runtrack_position;
+				runstackpos = runstack_position;
 
-				CompiledEvaluator.EnsureStorage();
+				EnsureStorage();
 
-				runtrack_position = CompiledEvaluator.runtrackpos;
-				runstack_position = CompiledEvaluator.runstackpos;
+				runtrack_position = runtrackpos;
+				runstack_position = runstackpos;
 
-				runtrack = CompiledEvaluator.runtrack;
-				runstack = CompiledEvaluator.runstack;
+				runtrack = this.runtrack;
+				runstack = this.runstack;
 
 				switch(runtrack[runtrack_position++])
 				{
 					case 1:
-						CompiledEvaluator.CheckTimeout();
+						CheckTimeout();
 						runstack_position++;
 						break;
 					case 2:
 						// give back one carriage return and try the line feed again 
-						CompiledEvaluator.CheckTimeout();
+						CheckTimeout();
 						search_position = runtrack[runtrack_position++];
 						count1b = runtrack[runtrack_position++];
 						if (count1b>0)
@@ -617,28 +604,25 @@ protected override void Go() {
 						retry = true;
 						break;
 					case 3:
-						CompiledEvaluator.CheckTimeout();
+						CheckTimeout();
 						runstack[--runstack_position] = runtrack[runtrack_position++];
-						CompiledEvaluator.Uncapture();
+						Uncapture();
 						break;
 					default:
-						CompiledEvaluator.CheckTimeout();
+						CheckTimeout();
 						search_position = runtrack[runtrack_position++];
-						CompiledEvaluator.CheckTimeout();
-						CompiledEvaluator.runtextpos = search_position;
+						CheckTimeout();
+						runtextpos = search_position;
 						return;
 				}
 			}
 		}
 	}
 protected override bool FindFirstChar() {
-		
-		  CR_LFRunner5 ExecutionObject = this;
+		int runtextend = this.runtextend;
 
-		int runtextend = ExecutionObject.runtextend;
-
-		string loop_expression = ExecutionObject.runtext;
-        int loop_pos = ExecutionObject.runtextpos;
+		string text = this.runtext;
+        int loop_pos = runtextpos;
 
         // get our remaining search length 
         int loop_length = runtextend - loop_pos;
@@ -650,17 +634,17 @@ protected override bool FindFirstChar() {
 			{
 				--loop_length;
 
-				if (RegexRunner.CharInClass(loop_expression[loop_pos++], "\0\u0004\0\n\u000b\r\u000e"))
+				if (RegexRunner.CharInClass(text[loop_pos++], "\0\u0004\0\n\u000b\r\u000e"))
 				{
 					loop_pos--;
-					ExecutionObject.runtextpos = loop_pos;
+					runtextpos = loop_pos;
 					return true;
 				}
 
 				// exit loop if the remaining search length is zero 
 				if (loop_length <= 0)
 				{
-					ExecutionObject.runtextpos = loop_pos;
+					runtextpos = loop_pos;
 					return false;
 				}
 			}
@@ -698,33 +682,32 @@ public CR_LF(TimeSpan matchTimeout) :
 internal class MATCH_ALLRunner6: RegexRunner {
 protected override void Go() {
 
-		  MATCH_ALLRunner6 CompiledEvaluator = this;
 		  int
 		  	runtrack_position, 
 		  	runstack_position, 
 		  	matchstart;
 
-		string runtext = CompiledEvaluator.runtext;
-		int runtextend = CompiledEvaluator.runtextend;
+		string runtext = this.runtext;
+		int runtextend = this.runtextend;
 
-		int search_position = CompiledEvaluator.runtextpos;
+		int search_position = runtextpos;
 
-		int[] runtrack = CompiledEvaluator.runtrack;
+		int[] runtrack = this.runtrack;
 		// cache the global back-tracking stack pointer 
-		runtrack_position = CompiledEvaluator.runtrackpos;
-		int[] runstack = CompiledEvaluator.runstack;
-		runstack_position = CompiledEvaluator.runstackpos;
+		runtrack_position = runtrackpos;
+		int[] runstack = this.runstack;
+		runstack_position = runstackpos;
 
 		// place our current string position on the track 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runtrack[--runtrack_position] = search_position;
 		runtrack[--runtrack_position] = 0;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runstack[--runstack_position] = search_position;
 		runtrack[--runtrack_position] = 1;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		int count2 = runtextend - search_position;
 		int
 			count2a = count2 + 1;
@@ -744,14 +727,14 @@ protected override void Go() {
 			runtrack[--runtrack_position] = 2;
 		}
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		matchstart = runstack[runstack_position++];
-		CompiledEvaluator.Capture(0, matchstart, search_position);
+		Capture(0, matchstart, search_position);
 		runtrack[--runtrack_position] = matchstart;
 		runtrack[--runtrack_position] = 3;
 
-		CompiledEvaluator.CheckTimeout();
-		CompiledEvaluator.runtextpos = search_position;
+		CheckTimeout();
+		runtextpos = search_position;
 	}
 protected override bool FindFirstChar() {
 		
@@ -787,142 +770,138 @@ public MATCH_ALL(TimeSpan matchTimeout) :
 internal class MATCH_NONERunner7: RegexRunner {
 protected override void Go() {
 
-		  MATCH_NONERunner7 CompiledEvaluator = this;
 		  int
 		  	runtrack_position, 
 		  	runstack_position, 
 		  	matchstart;
 
-		string runtext = CompiledEvaluator.runtext;
-		int runtextbeg = CompiledEvaluator.runtextbeg;
-		int runtextend = CompiledEvaluator.runtextend;
+		string runtext = this.runtext;
+		int runtextbeg = this.runtextbeg;
+		int runtextend = this.runtextend;
 
-		int search_position = CompiledEvaluator.runtextpos;
+		int search_position = runtextpos;
 
-		int[] runtrack = CompiledEvaluator.runtrack;
+		int[] runtrack = this.runtrack;
 		// cache the global back-tracking stack pointer 
-		runtrack_position = CompiledEvaluator.runtrackpos;
-		int[] runstack = CompiledEvaluator.runstack;
-		runstack_position = CompiledEvaluator.runstackpos;
+		runtrack_position = runtrackpos;
+		int[] runstack = this.runstack;
+		runstack_position = runstackpos;
 
 		// place our current string position on the track 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runtrack[--runtrack_position] = search_position;
 		runtrack[--runtrack_position] = 0;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runstack[--runstack_position] = search_position;
 		runtrack[--runtrack_position] = 1;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 
 		if (search_position <= runtextbeg)
 		{
-			CompiledEvaluator.CheckTimeout();
+			CheckTimeout();
 			runstack[--runstack_position] = runtrack.Length - runtrack_position;
-			runstack[--runstack_position] = CompiledEvaluator.Crawlpos();
+			runstack[--runstack_position] = Crawlpos();
 			runtrack[--runtrack_position] = 2;
 
-			CompiledEvaluator.CheckTimeout();
+			CheckTimeout();
 			runtrack[--runtrack_position] = search_position;
 			runtrack[--runtrack_position] = 3;
 
-			CompiledEvaluator.CheckTimeout();
+			CheckTimeout();
 
 			if (search_position < runtextend && runtext[search_position++] == 'x')
 			{
 				// the negative lookahead found its text, so this path fails 
-				CompiledEvaluator.CheckTimeout();
+				CheckTimeout();
 				int cap = runstack[runstack_position++];
 				runtrack_position = runtrack.Length - runstack[runstack_position++];
-				while (cap != CompiledEvaluator.Crawlpos())
-					CompiledEvaluator.Uncapture();
+				while (cap != Crawlpos())
+					Uncapture();
 			}
 		}
 
 		while (true)
 		{
-			CompiledEvaluator.runtrackpos = runtrack_position;
-			CompiledEvaluator.runstackpos = runstack_position;
+			runtrackpos = runtrack_position;
+			runstackpos = runstack_position;
 
-			CompiledEvaluator.EnsureStorage();
+			EnsureStorage();
 
-			runtrack_position = CompiledEvaluator.runtrackpos;
-			runstack_position = CompiledEvaluator.runstackpos;
+			runtrack_position = runtrackpos;
+			runstack_position = runstackpos;
 
-			runtrack = CompiledEvaluator.runtrack;
-			runstack = CompiledEvaluator.runstack;
+			runtrack = this.runtrack;
+			runstack = this.runstack;
 
 			switch(runtrack[runtrack_position++])
 			{
 				case 1:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack_position++;
 					break;
 				case 2:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack_position+=2;
 					break;
 				case 3:
 				{
 					// the negative lookahead did not find its text: go on after it 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					search_position = runtrack[runtrack_position++];
 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					int crawl = runstack[runstack_position++];
 					runtrack_position = runtrack.Length - runstack[runstack_position++];
 					runtrack[--runtrack_position] = crawl;
 					runtrack[--runtrack_position] = 4;
 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 
 					if (search_position < runtextend && runtext[search_position++] == 'x')
 					{
-						CompiledEvaluator.CheckTimeout();
+						CheckTimeout();
 						matchstart = runstack[runstack_position++];
-						CompiledEvaluator.Capture(0, matchstart, search_position);
+						Capture(0, matchstart, search_position);
 						runtrack[--runtrack_position] = matchstart;
 						runtrack[--runtrack_position] = 5;
 
-						CompiledEvaluator.CheckTimeout();
-						CompiledEvaluator.runtextpos = search_position;
+						CheckTimeout();
+						runtextpos = search_position;
 						return;
 					}
 					break;
 				}
 				case 4:
 				{
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					int crawl = runtrack[runtrack_position++];
-					while (crawl != CompiledEvaluator.Crawlpos())
-						CompiledEvaluator.Uncapture();
+					while (crawl != Crawlpos())
+						Uncapture();
 					break;
 				}
 				case 5:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack[--runstack_position] = runtrack[runtrack_position++];
-					CompiledEvaluator.Uncapture();
+					Uncapture();
 					break;
 				default:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					search_position = runtrack[runtrack_position++];
-					CompiledEvaluator.CheckTimeout();
-					CompiledEvaluator.runtextpos = search_position;
+					CheckTimeout();
+					runtextpos = search_position;
 					return;
 			}
 		}
 	}
 protected override bool FindFirstChar() {
-		
-		  MATCH_NONERunner7 ExecutionObject = this;
+		int runtextbeg = this.runtextbeg;
+		int runtextend = this.runtextend;
 
-		int runtextbeg = ExecutionObject.runtextbeg;
-		int runtextend = ExecutionObject.runtextend;
-
-		if (ExecutionObject.runtextpos > runtextbeg)
+		if (runtextpos > runtextbeg)
 		{
-			ExecutionObject.runtextpos = runtextend;
+			runtextpos = runtextend;
 			return false;
 		}
 		return true;
@@ -957,33 +936,32 @@ public MATCH_NONE(TimeSpan matchTimeout) :
 internal class LINK_NO_SPACESRunner8: RegexRunner {
 protected override void Go() {
 
-		  LINK_NO_SPACESRunner8 CompiledEvaluator = this;
 		  int
 		  	runtrack_position, 
 		  	runstack_position, 
 		  	matchstart;
 
-		string runtext = CompiledEvaluator.runtext;
-		int runtextend = CompiledEvaluator.runtextend;
+		string runtext = this.runtext;
+		int runtextend = this.runtextend;
 
-		int search_position = CompiledEvaluator.runtextpos;
+		int search_position = runtextpos;
 
-		int[] runtrack = CompiledEvaluator.runtrack;
+		int[] runtrack = this.runtrack;
 		// cache the global back-tracking stack pointer 
-		runtrack_position = CompiledEvaluator.runtrackpos;
-		int[] runstack = CompiledEvaluator.runstack;
-		runstack_position = CompiledEvaluator.runstackpos;
+		runtrack_position = runtrackpos;
+		int[] runstack = this.runstack;
+		runstack_position = runstackpos;
 
 		// place our current string position on the track 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runtrack[--runtrack_position] = search_position;
 		runtrack[--runtrack_position] = 0;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 		runstack[--runstack_position] = search_position;
 		runtrack[--runtrack_position] = 1;
 
-		CompiledEvaluator.CheckTimeout();
+		CheckTimeout();
 
 		bool matched = false;
 		bool from_lazy = false;
@@ -995,11 +973,11 @@ protected override void Go() {
 			search_position += 2;
 
 			// start of the link group 
-			CompiledEvaluator.CheckTimeout();
+			CheckTimeout();
 			runstack[--runstack_position] = search_position;
 			runtrack[--runtrack_position] = 1;
 
-			CompiledEvaluator.CheckTimeout();
+			CheckTimeout();
 
 			if (1 <= runtextend - search_position)
 			{
@@ -1007,7 +985,7 @@ protected override void Go() {
 				if (RegexRunner.CharInClass(runtext[search_position -1], "\u0001\0\u0001d"))
 				{
 					// greedy run of further non-space characters 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					int count3 = runtextend - search_position;
 					int count3a = count3 + 1;
 					while (--count3a > 0)
@@ -1035,14 +1013,14 @@ protected override void Go() {
 			{
 				if (!from_lazy)
 				{
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					matchstart = runstack[runstack_position++];
-					CompiledEvaluator.Capture(1, matchstart, search_position);
+					Capture(1, matchstart, search_position);
 					runtrack[--runtrack_position] = matchstart;
 					runtrack[--runtrack_position] = 3;
 
 					// lazy run of any characters 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					int lazy_count = runtextend - search_position;
 					if (lazy_count > 0)
 					{
@@ -1052,18 +1030,18 @@ protected override void Go() {
 					}
 				}
 
-				CompiledEvaluator.CheckTimeout();
+				CheckTimeout();
 
 				if (search_position < runtextend && runtext[search_position++] == '}')
 				{
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					matchstart = runstack[runstack_position++];
-					CompiledEvaluator.Capture(0, matchstart, search_position);
+					Capture(0, matchstart, search_position);
 					runtrack[--runtrack_position] = matchstart;
 					runtrack[--runtrack_position] = 3;
 
-					CompiledEvaluator.CheckTimeout();
-					CompiledEvaluator.runtextpos = search_position;
+					CheckTimeout();
+					runtextpos = search_position;
 					return;
 				}
 			}
@@ -1071,27 +1049,27 @@ protected override void Go() {
 			matched = false;
 			while (!matched)
 			{
-				CompiledEvaluator.runtrackpos = runtrack_position;
-				CompiledEvaluator.runstackpos = runstack_position;
+				runtrackpos = runtrack_position;
+				runstackpos = runstack_position;
 
-				CompiledEvaluator.EnsureStorage();
+				EnsureStorage();
 
-				runtrack_position = CompiledEvaluator.runtrackpos;
-				runstack_position = CompiledEvaluator.runstackpos;
+				runtrack_position = runtrackpos;
+				runstack_position = runstackpos;
 
-				runtrack = CompiledEvaluator.runtrack;
-				runstack = CompiledEvaluator.runstack;
+				runtrack = this.runtrack;
+				runstack = this.runstack;
 
 				switch(runtrack[runtrack_position++])
 				{
 					case 1:
-						CompiledEvaluator.CheckTimeout();
+						CheckTimeout();
 						runstack_position++;
 						break;
 					case 2:
 					{
 						// give back one character of the link 
-						CompiledEvaluator.CheckTimeout();
+						CheckTimeout();
 						search_position = runtrack[runtrack_position++];
 						int count3 = runtrack[runtrack_position++];
 						if (count3 > 0)
@@ -1105,14 +1083,14 @@ protected override void Go() {
 						break;
 					}
 					case 3:
-						CompiledEvaluator.CheckTimeout();
+						CheckTimeout();
 						runstack[--runstack_position] = runtrack[runtrack_position++];
-						CompiledEvaluator.Uncapture();
+						Uncapture();
 						break;
 					case 4:
 					{
 						// take one more character into the lazy run 
-						CompiledEvaluator.CheckTimeout();
+						CheckTimeout();
 						search_position = runtrack[runtrack_position++];
 						int lazy_count = runtrack[runtrack_position++];
 						if (runtext[search_position++] != '\n')
@@ -1129,10 +1107,10 @@ protected override void Go() {
 						break;
 					}
 					default:
-						CompiledEvaluator.CheckTimeout();
+						CheckTimeout();
 						search_position = runtrack[runtrack_position++];
-						CompiledEvaluator.CheckTimeout();
-						CompiledEvaluator.runtextpos = search_position;
+						CheckTimeout();
+						runtextpos = search_position;
 						return;
 				}
 			}
@@ -1140,29 +1118,28 @@ protected override void Go() {
 	}
 protected override bool FindFirstChar() {
 		
-		  LINK_NO_SPACESRunner8 ExecutionObject = this;
 		  int
 		  	start_point;
 		  int
 		  	end_point;
 
-		int runtextend = ExecutionObject.runtextend;
+		int runtextend = this.runtextend;
 
-		string loop_expression = ExecutionObject.runtext;
+		string text = this.runtext;
 
-		start_point = ExecutionObject.runtextpos + 1;
+		start_point = runtextpos + 1;
 
 		end_point = runtextend;
 
 		// look for "{h", testing the second character first 
 		while (start_point < end_point)
 		{
-			char loop_char = loop_expression[start_point];
+			char loop_char = text[start_point];
 			if (loop_char == 'h')
 			{
-				if (loop_expression[start_point - 1] == '{')
+				if (text[start_point - 1] == '{')
 				{
-					ExecutionObject.runtextpos = start_point - 1;
+					runtextpos = start_point - 1;
 					return true;
 				}
 				start_point += 1;
@@ -1173,7 +1150,7 @@ protected override bool FindFirstChar() {
 				start_point += 2;
 		}
 
-		ExecutionObject.runtextpos = runtextend;
+		runtextpos = runtextend;
 
 		return false;
 	}

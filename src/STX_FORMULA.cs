@@ -9,7 +9,6 @@ class STX_FORMULARunner14: RegexRunner
 {
 protected override void Go() {
 
-		  STX_FORMULARunner14 CompiledEvaluator = this;
 		  int
 		  	runtrack_position, 
 		  	runstack_position, 
@@ -29,16 +28,16 @@ protected override void Go() {
 		const int FormulaStart = 7;
 		const int Backtrack = 8;
 
-		string runtext = CompiledEvaluator.runtext;
-		int runtextbeg = CompiledEvaluator.runtextbeg;
+		string runtext = this.runtext;
+		int runtextbeg = this.runtextbeg;
 
-		int search_position = CompiledEvaluator.runtextpos;
+		int search_position = runtextpos;
 
-		int[] runtrack = CompiledEvaluator.runtrack;
+		int[] runtrack = this.runtrack;
 		// cache the global back-tracking stack pointer 
-		runtrack_position = CompiledEvaluator.runtrackpos;
-		int[] runstack = CompiledEvaluator.runstack;
-		runstack_position = CompiledEvaluator.runstackpos;
+		runtrack_position = runtrackpos;
+		int[] runstack = this.runstack;
+		runstack_position = runstackpos;
 
 		param_number = 0;
 		int step = Start;
@@ -49,16 +48,16 @@ protected override void Go() {
 			{
 				case Start:
 					// place our current string position on the track 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runtrack[--runtrack_position] = search_position;
 					runtrack[--runtrack_position] = 0;
 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack[--runstack_position] = search_position;
 					runtrack[--runtrack_position] = 1;
 
 					// the trailing white space 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					if (search_position <= runtextbeg || !RegexRunner.CharInClass(runtext[--search_position], "\0\0\u0001d"))
 					{
 						step = Backtrack;
@@ -66,16 +65,16 @@ protected override void Go() {
 					}
 
 					// first alternative: p0 without braces, the second one is tried on backtrack 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runtrack[--runtrack_position] = search_position;
 					runtrack[--runtrack_position] = 3;
 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack[--runstack_position] = search_position;
 					runtrack[--runtrack_position] = 1;
 
 					// greedy run of non-space characters, leftwards 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					count = (available = search_position - runtextbeg) + 1;
 					while (--count > 0)
 					{
@@ -96,15 +95,15 @@ protected override void Go() {
 
 				case FirstParam:
 					// NO Space or '{' 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					if (search_position <= runtextbeg || !RegexRunner.CharInClass(runtext[--search_position], "\u0001\u0002\u0001{|d"))
 					{
 						step = Backtrack;
 						continue;
 					}
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					matchstart = runstack[runstack_position++];
-					CompiledEvaluator.Capture(1, matchstart, search_position);
+					Capture(1, matchstart, search_position);
 					runtrack[--runtrack_position] = matchstart;
 					runtrack[--runtrack_position] = 2;
 					step = FormulaStart;
@@ -112,7 +111,7 @@ protected override void Go() {
 
 				case CloseBrace:
 					// second alternative: the closing brace, then p9 down to p0 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					if (search_position <= runtextbeg || runtext[--search_position] != '}')
 					{
 						step = Backtrack;
@@ -124,12 +123,12 @@ protected override void Go() {
 
 				case ParamStart:
 					// the optional param: leaving it out is tried on backtrack 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runtrack[--runtrack_position] = search_position;
 					runtrack[--runtrack_position] = param_number;
 					runtrack[--runtrack_position] = 5;
 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					runstack[--runstack_position] = search_position;
 					runtrack[--runtrack_position] = 1;
 					step = ParamLoop;
@@ -137,7 +136,7 @@ protected override void Go() {
 
 				case ParamLoop:
 					// one more char of the param, leftwards: ´´ | ´{ | ´; | ´} | {{ | {; | {} | [^;}] 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					if (runtrack_position < 280 || runstack_position < 210)
 					{
 						runtrack[--runtrack_position] = param_number;
@@ -178,9 +177,9 @@ protected override void Go() {
 					continue;
 
 				case ParamEnd:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					matchstart = runstack[runstack_position++];
-					CompiledEvaluator.Capture(param_number + 1, matchstart, search_position);
+					Capture(param_number + 1, matchstart, search_position);
 					runtrack[--runtrack_position] = matchstart;
 					runtrack[--runtrack_position] = 2;
 
@@ -189,7 +188,7 @@ protected override void Go() {
 						step = OpenBrace;
 						continue;
 					}
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					if (search_position <= runtextbeg || runtext[--search_position] != ';')
 					{
 						step = Backtrack;
@@ -200,7 +199,7 @@ protected override void Go() {
 					continue;
 
 				case OpenBrace:
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					if (search_position <= runtextbeg || runtext[--search_position] != '{')
 					{
 						step = Backtrack;
@@ -211,7 +210,7 @@ protected override void Go() {
 
 				case FormulaStart:
 					// "{=" 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					if (search_position - runtextbeg < 2 ||
 						runtext[search_position - 1] != '=' ||
 						runtext[search_position - 2] != '{')
@@ -222,55 +221,55 @@ protected override void Go() {
 					search_position -= 2;
 
 					// look behind: ^ or [^´{] 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					if (search_position > runtextbeg && !RegexRunner.CharInClass(runtext[search_position - 1], "\u0001\u0004\0{|\u00B4\u00B5"))
 					{
 						step = Backtrack;
 						continue;
 					}
 
-					CompiledEvaluator.CheckTimeout();
+					CheckTimeout();
 					matchstart = runstack[runstack_position++];
-					CompiledEvaluator.Capture(0, matchstart, search_position);
+					Capture(0, matchstart, search_position);
 					runtrack[--runtrack_position] = matchstart;
 					runtrack[--runtrack_position] = 2;
 
-					CompiledEvaluator.CheckTimeout();
-					CompiledEvaluator.runtextpos = search_position;
+					CheckTimeout();
+					runtextpos = search_position;
 					return;
 
 				default:
-					CompiledEvaluator.runtrackpos = runtrack_position;
-					CompiledEvaluator.runstackpos = runstack_position;
+					runtrackpos = runtrack_position;
+					runstackpos = runstack_position;
 
-					CompiledEvaluator.EnsureStorage();
+					EnsureStorage();
 
-					runtrack_position = CompiledEvaluator.runtrackpos;
-					runstack_position = CompiledEvaluator.runstackpos;
+					runtrack_position = runtrackpos;
+					runstack_position = runstackpos;
 
-					runtrack = CompiledEvaluator.runtrack;
-					runstack = CompiledEvaluator.runstack;
+					runtrack = this.runtrack;
+					runstack = this.runstack;
 
 					switch (runtrack[runtrack_position++])
 					{
 						case 1:
-							CompiledEvaluator.CheckTimeout();
+							CheckTimeout();
 							runstack_position++;
 							break;
 						case 2:
-							CompiledEvaluator.CheckTimeout();
+							CheckTimeout();
 							runstack[--runstack_position] = runtrack[runtrack_position++];
-							CompiledEvaluator.Uncapture();
+							Uncapture();
 							break;
 						case 3:
 							// try the second alternative 
-							CompiledEvaluator.CheckTimeout();
+							CheckTimeout();
 							search_position = runtrack[runtrack_position++];
 							step = CloseBrace;
 							break;
 						case 4:
 							// give back one character of the non-space run 
-							CompiledEvaluator.CheckTimeout();
+							CheckTimeout();
 							search_position = runtrack[runtrack_position++];
 							count = runtrack[runtrack_position++];
 							if (count > 0)
@@ -283,7 +282,7 @@ protected override void Go() {
 							break;
 						case 5:
 							// leave the param out 
-							CompiledEvaluator.CheckTimeout();
+							CheckTimeout();
 							param_number = runtrack[runtrack_position++];
 							search_position = runtrack[runtrack_position++];
 							if (param_number == 0)
@@ -296,14 +295,14 @@ protected override void Go() {
 							break;
 						case 6:
 							// stop the param here 
-							CompiledEvaluator.CheckTimeout();
+							CheckTimeout();
 							param_number = runtrack[runtrack_position++];
 							search_position = runtrack[runtrack_position++];
 							step = ParamEnd;
 							break;
 						case 7:
 							// take a single [^;}] instead of the pair 
-							CompiledEvaluator.CheckTimeout();
+							CheckTimeout();
 							param_number = runtrack[runtrack_position++];
 							search_position = runtrack[runtrack_position++] - 1;
 							step = ParamLoop;
@@ -313,10 +312,10 @@ protected override void Go() {
 							step = ParamLoop;
 							break;
 						default:
-							CompiledEvaluator.CheckTimeout();
+							CheckTimeout();
 							search_position = runtrack[runtrack_position++];
-							CompiledEvaluator.CheckTimeout();
-							CompiledEvaluator.runtextpos = search_position;
+							CheckTimeout();
+							runtextpos = search_position;
 							return;
 					}
 					continue;
@@ -325,28 +324,27 @@ protected override void Go() {
 	}
 protected override bool FindFirstChar() {
 		
-		  STX_FORMULARunner14 ExecutionObject = this;
 		  int
 		  	start_point;
 
-		int runtextbeg = ExecutionObject.runtextbeg;
+		int runtextbeg = this.runtextbeg;
 
-		string loop_expression = ExecutionObject.runtext;
+		string text = this.runtext;
 
-		start_point = ExecutionObject.runtextpos;
+		start_point = runtextpos;
 
 		// right to left: look for the white space that ends a formula 
 		while (start_point > runtextbeg)
 		{
-			if (RegexRunner.CharInClass(loop_expression[start_point - 1], "\0\0\u0001d"))
+			if (RegexRunner.CharInClass(text[start_point - 1], "\0\0\u0001d"))
 			{
-				ExecutionObject.runtextpos = start_point;
+				runtextpos = start_point;
 				return true;
 			}
 			start_point -= 1;
 		}
 
-		ExecutionObject.runtextpos = runtextbeg;
+		runtextpos = runtextbeg;
 
 		return false;
 	}
