@@ -53,7 +53,6 @@ namespace org.structs.root.Logging
 
         protected override void Go()
         {
-            EMAIL_EXACTRunner27 runner = this;
             string text = this.runtext;
             int textBeg = this.runtextbeg;
             int textEnd = this.runtextend;
@@ -69,7 +68,7 @@ namespace org.structs.root.Logging
 
             while (true)
             {
-                runner.CheckTimeout();
+                CheckTimeout();
                 switch (step)
                 {
                     case Step.Start:
@@ -100,7 +99,7 @@ namespace org.structs.root.Logging
                     case Step.DotAtom:
                         track[--trackPos] = pos;
                         track[--trackPos] = 5;
-                        if (!runner.IsBoundary(pos, textBeg, textEnd) ||
+                        if (!IsBoundary(pos, textBeg, textEnd) ||
                             !MatchRun(text, ref pos, textEnd, 1, "\0\u0002\u000A-.\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                         {
                             step = Step.Backtrack;
@@ -574,7 +573,7 @@ namespace org.structs.root.Logging
 
                     case Step.Capture:
                         count = stack[stackPos++];
-                        runner.Capture(0, count, pos);
+                        Capture(0, count, pos);
                         track[--trackPos] = count;
                         track[--trackPos] = 41;
                         step = Step.Done;
@@ -587,7 +586,7 @@ namespace org.structs.root.Logging
                     case Step.Backtrack:
                         this.runtrackpos = trackPos;
                         this.runstackpos = stackPos;
-                        runner.EnsureStorage();
+                        EnsureStorage();
                         trackPos = this.runtrackpos;
                         stackPos = this.runstackpos;
                         track = this.runtrack;
@@ -778,7 +777,7 @@ namespace org.structs.root.Logging
                                 break;
                             case 41:
                                 stack[--stackPos] = track[trackPos++];
-                                runner.Uncapture();
+                                Uncapture();
                                 break;
                             default:
                                 pos = track[trackPos++];

@@ -15,8 +15,7 @@ internal class SINGLE_DECIMALRunner19 : RegexRunner
 
 	protected override void Go()
 	{
-		SINGLE_DECIMALRunner19 runner=this;
-		String StringVin=runtext;
+		String text=runtext;
 		int RunnerTextEnd=runtextend;
 		int RunnerTextPos=runtextpos;
 		int[] Backtrack=runtrack;
@@ -34,22 +33,22 @@ internal class SINGLE_DECIMALRunner19 : RegexRunner
 			switch(Step)
 			{
 				case Begin:
-					runner.CheckTimeout();
+					CheckTimeout();
 					Backtrack[--TrackPosition]=RunnerTextPos;
 					Backtrack[--TrackPosition]=0;
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
-					if((RunnerTextPos >= RunnerTextEnd) || (StringVin[RunnerTextPos++] != '{'))
+					CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (text[RunnerTextPos++] != '{'))
 					{
 						Step=Fail;
 						break;
 					}
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
+					CheckTimeout();
 					CharPos = RunnerTextEnd - RunnerTextPos;
 					if(CharPos > 0)
 					{
@@ -60,33 +59,33 @@ internal class SINGLE_DECIMALRunner19 : RegexRunner
 					Step=CaptureFirst;
 					break;
 				case CaptureFirst:
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(1,CaptureIndex,RunnerTextPos);
+					Capture(1,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=3;
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=-1;
 					BackState[--StatePos]=0;
 					Backtrack[--TrackPosition]=4;
-					runner.CheckTimeout();
+					CheckTimeout();
 					Step=DigitsLoop;
 					break;
 				case DigitsBody:
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
-					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\0\0\u0001\t")))
+					CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(text[RunnerTextPos++],"\0\0\u0001\t")))
 					{
 						Step=Fail;
 						break;
 					}
-					runner.CheckTimeout();
+					CheckTimeout();
 					CharsLeft=(CharPos=RunnerTextEnd - RunnerTextPos) + 1;
 					while(--CharsLeft > 0)
 					{
-						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\0\0\u0001\t"))
+						if(!RegexRunner.CharInClass(text[RunnerTextPos++],"\0\0\u0001\t"))
 						{
 							RunnerTextPos--;
 							break;
@@ -101,15 +100,15 @@ internal class SINGLE_DECIMALRunner19 : RegexRunner
 					Step=CaptureDigits;
 					break;
 				case CaptureDigits:
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(2,CaptureIndex,RunnerTextPos);
+					Capture(2,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=3;
 					Step=DigitsLoop;
 					break;
 				case DigitsLoop:
-					runner.CheckTimeout();
+					CheckTimeout();
 					LoopCount=BackState[StatePos++];
 					LoopStart=BackState[StatePos++];
 					Backtrack[--TrackPosition]=LoopStart;
@@ -132,27 +131,27 @@ internal class SINGLE_DECIMALRunner19 : RegexRunner
 					Step=TrailingSpace;
 					break;
 				case TrailingSpace:
-					runner.CheckTimeout();
-					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\0\0\u0001d")))
+					CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(text[RunnerTextPos++],"\0\0\u0001d")))
 					{
 						Step=Fail;
 						break;
 					}
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(0,CaptureIndex,RunnerTextPos);
+					Capture(0,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=3;
 					Step=Done;
 					break;
 				case Done:
-					runner.CheckTimeout();
+					CheckTimeout();
 					runtextpos=RunnerTextPos;
 					return;
 				default:
 					runtrackpos=TrackPosition;
 					runstackpos=StatePos;
-					runner.EnsureStorage();
+					EnsureStorage();
 					TrackPosition=runtrackpos;
 					StatePos=runstackpos;
 					Backtrack=runtrack;
@@ -160,14 +159,14 @@ internal class SINGLE_DECIMALRunner19 : RegexRunner
 					switch(Backtrack[TrackPosition++])
 					{
 						case 1:
-							runner.CheckTimeout();
+							CheckTimeout();
 							StatePos++;
 							break;
 						case 2:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							CharPos=Backtrack[TrackPosition++];
-							if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\u0001\u0002\u0001{|d"))
+							if(!RegexRunner.CharInClass(text[RunnerTextPos++],"\u0001\u0002\u0001{|d"))
 							{
 								break;
 							}
@@ -180,16 +179,16 @@ internal class SINGLE_DECIMALRunner19 : RegexRunner
 							Step=CaptureFirst;
 							break;
 						case 3:
-							runner.CheckTimeout();
+							CheckTimeout();
 							BackState[--StatePos]=Backtrack[TrackPosition++];
-							runner.Uncapture();
+							Uncapture();
 							break;
 						case 4:
-							runner.CheckTimeout();
+							CheckTimeout();
 							StatePos += 2;
 							break;
 						case 5:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							CharsLeft=Backtrack[TrackPosition++];
 							if(CharsLeft > 0)
@@ -201,7 +200,7 @@ internal class SINGLE_DECIMALRunner19 : RegexRunner
 							Step=CaptureDigits;
 							break;
 						case 6:
-							runner.CheckTimeout();
+							CheckTimeout();
 							if((LoopCount=BackState[StatePos++] - 1) >= 0)
 							{
 								RunnerTextPos=BackState[StatePos++];
@@ -217,13 +216,13 @@ internal class SINGLE_DECIMALRunner19 : RegexRunner
 							Step=DigitsBody;
 							break;
 						case 8:
-							runner.CheckTimeout();
+							CheckTimeout();
 							LoopCount=Backtrack[TrackPosition++];
 							BackState[--StatePos]=Backtrack[TrackPosition++];
 							BackState[--StatePos]=LoopCount;
 							break;
 						default:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							Step=Done;
 							break;
@@ -236,18 +235,18 @@ internal class SINGLE_DECIMALRunner19 : RegexRunner
 
 	protected override bool FindFirstChar()
 	{
-		int StringOrginSize;
-		String StringVin=runtext;
+		int pos;
+		String text=runtext;
 		int RunnerTextEnd=runtextend;
-		StringOrginSize=runtextpos + 0;
-		while(StringOrginSize < RunnerTextEnd)
+		pos=runtextpos;
+		while(pos < RunnerTextEnd)
 		{
-			if(StringVin[StringOrginSize] == '{')
+			if(text[pos] == '{')
 			{
-				runtextpos=StringOrginSize;
+				runtextpos=pos;
 				return true;
 			}
-			StringOrginSize+=1;
+			pos+=1;
 		}
 		runtextpos=RunnerTextEnd;
 		return false;

@@ -15,8 +15,7 @@ internal class STX_CAMEL_PARAMRunner18 : RegexRunner
 
 	protected override void Go()
 	{
-		STX_CAMEL_PARAMRunner18 runner=this;
-		String StringVin=runtext;
+		String text=runtext;
 		int RunnerTextEnd=runtextend;
 		int RunnerTextPos=runtextpos;
 		int[] Backtrack=runtrack;
@@ -34,32 +33,32 @@ internal class STX_CAMEL_PARAMRunner18 : RegexRunner
 			switch(Step)
 			{
 				case Begin:
-					runner.CheckTimeout();
+					CheckTimeout();
 					Backtrack[--TrackPosition]=RunnerTextPos;
 					Backtrack[--TrackPosition]=0;
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
-					if((RunnerTextPos >= RunnerTextEnd) || (StringVin[RunnerTextPos++] != '{'))
+					CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (text[RunnerTextPos++] != '{'))
 					{
 						Step=Fail;
 						break;
 					}
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
-					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\0\0\u0001\u0002")))
+					CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(text[RunnerTextPos++],"\0\0\u0001\u0002")))
 					{
 						Step=Fail;
 						break;
 					}
-					runner.CheckTimeout();
+					CheckTimeout();
 					CharsLeft=(CharPos=RunnerTextEnd - RunnerTextPos) + 1;
 					while(--CharsLeft > 0)
 					{
-						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\0\0\u0001\u0002"))
+						if(!RegexRunner.CharInClass(text[RunnerTextPos++],"\0\0\u0001\u0002"))
 						{
 							RunnerTextPos--;
 							break;
@@ -74,27 +73,27 @@ internal class STX_CAMEL_PARAMRunner18 : RegexRunner
 					Step=CaptureCommand;
 					break;
 				case CaptureCommand:
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(1,CaptureIndex,RunnerTextPos);
+					Capture(1,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=3;
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=-1;
 					BackState[--StatePos]=0;
 					Backtrack[--TrackPosition]=4;
-					runner.CheckTimeout();
+					CheckTimeout();
 					Step=ParamLoop;
 					break;
 				case ParamBody:
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
+					CheckTimeout();
 					CharsLeft=(CharPos=RunnerTextEnd - RunnerTextPos) + 1;
 					while(--CharsLeft > 0)
 					{
-						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\u0001\u0002\u0001{|d"))
+						if(!RegexRunner.CharInClass(text[RunnerTextPos++],"\u0001\u0002\u0001{|d"))
 						{
 							RunnerTextPos--;
 							break;
@@ -109,15 +108,15 @@ internal class STX_CAMEL_PARAMRunner18 : RegexRunner
 					Step=CaptureParam;
 					break;
 				case CaptureParam:
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(2,CaptureIndex,RunnerTextPos);
+					Capture(2,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=3;
 					Step=ParamLoop;
 					break;
 				case ParamLoop:
-					runner.CheckTimeout();
+					CheckTimeout();
 					LoopCount=BackState[StatePos++];
 					LoopStart=BackState[StatePos++];
 					Backtrack[--TrackPosition]=LoopStart;
@@ -140,27 +139,27 @@ internal class STX_CAMEL_PARAMRunner18 : RegexRunner
 					Step=TrailingSpace;
 					break;
 				case TrailingSpace:
-					runner.CheckTimeout();
-					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\0\0\u0001d")))
+					CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(text[RunnerTextPos++],"\0\0\u0001d")))
 					{
 						Step=Fail;
 						break;
 					}
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(0,CaptureIndex,RunnerTextPos);
+					Capture(0,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=3;
 					Step=Done;
 					break;
 				case Done:
-					runner.CheckTimeout();
+					CheckTimeout();
 					runtextpos=RunnerTextPos;
 					return;
 				default:
 					runtrackpos=TrackPosition;
 					runstackpos=StatePos;
-					runner.EnsureStorage();
+					EnsureStorage();
 					TrackPosition=runtrackpos;
 					StatePos=runstackpos;
 					Backtrack=runtrack;
@@ -168,11 +167,11 @@ internal class STX_CAMEL_PARAMRunner18 : RegexRunner
 					switch(Backtrack[TrackPosition++])
 					{
 						case 1:
-							runner.CheckTimeout();
+							CheckTimeout();
 							StatePos++;
 							break;
 						case 2:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							CharsLeft=Backtrack[TrackPosition++];
 							if(CharsLeft > 0)
@@ -184,16 +183,16 @@ internal class STX_CAMEL_PARAMRunner18 : RegexRunner
 							Step=CaptureCommand;
 							break;
 						case 3:
-							runner.CheckTimeout();
+							CheckTimeout();
 							BackState[--StatePos]=Backtrack[TrackPosition++];
-							runner.Uncapture();
+							Uncapture();
 							break;
 						case 4:
-							runner.CheckTimeout();
+							CheckTimeout();
 							StatePos += 2;
 							break;
 						case 5:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							CharsLeft=Backtrack[TrackPosition++];
 							if(CharsLeft > 0)
@@ -205,7 +204,7 @@ internal class STX_CAMEL_PARAMRunner18 : RegexRunner
 							Step=CaptureParam;
 							break;
 						case 6:
-							runner.CheckTimeout();
+							CheckTimeout();
 							if((LoopCount=BackState[StatePos++] - 1) >= 0)
 							{
 								RunnerTextPos=BackState[StatePos++];
@@ -221,13 +220,13 @@ internal class STX_CAMEL_PARAMRunner18 : RegexRunner
 							Step=ParamBody;
 							break;
 						case 8:
-							runner.CheckTimeout();
+							CheckTimeout();
 							LoopCount=Backtrack[TrackPosition++];
 							BackState[--StatePos]=Backtrack[TrackPosition++];
 							BackState[--StatePos]=LoopCount;
 							break;
 						default:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							Step=Done;
 							break;
@@ -239,18 +238,18 @@ internal class STX_CAMEL_PARAMRunner18 : RegexRunner
 
 	protected override bool FindFirstChar()
 	{
-		int StringOrginSize;
-		String StringVin=runtext;
+		int pos;
+		String text=runtext;
 		int RunnerTextEnd=runtextend;
-		StringOrginSize=runtextpos + 0;
-		while(StringOrginSize < RunnerTextEnd)
+		pos=runtextpos;
+		while(pos < RunnerTextEnd)
 		{
-			if(StringVin[StringOrginSize] == '{')
+			if(text[pos] == '{')
 			{
-				runtextpos=StringOrginSize;
+				runtextpos=pos;
 				return true;
 			}
-			StringOrginSize+=1;
+			pos+=1;
 		}
 		runtextpos=RunnerTextEnd;
 		return false;

@@ -28,8 +28,7 @@ internal class STX_IMAGERunner17 : RegexRunner
 
 	protected override void Go()
 	{
-		STX_IMAGERunner17 runner=this;
-		String StringVin=runtext;
+		String text=runtext;
 		int RunnerTextEnd=runtextend;
 		int RunnerTextPos=runtextpos;
 		int[] Backtrack=runtrack;
@@ -47,30 +46,30 @@ internal class STX_IMAGERunner17 : RegexRunner
 			switch(Step)
 			{
 				case Begin:
-					runner.CheckTimeout();
+					CheckTimeout();
 					Backtrack[--TrackPosition]=RunnerTextPos;
 					Backtrack[--TrackPosition]=0;
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
-					if(((RunnerTextEnd - RunnerTextPos) < 2) || (StringVin[RunnerTextPos] != '{') || (StringVin[RunnerTextPos + 1] != 'g'))
+					CheckTimeout();
+					if(((RunnerTextEnd - RunnerTextPos) < 2) || (text[RunnerTextPos] != '{') || (text[RunnerTextPos + 1] != 'g'))
 					{
 						Step=Fail;
 						break;
 					}
 					RunnerTextPos += 2;
-					runner.CheckTimeout();
+					CheckTimeout();
 					Backtrack[--TrackPosition]=RunnerTextPos;
 					Backtrack[--TrackPosition]=2;
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
+					CheckTimeout();
 					CharsLeft=(CharPos=RunnerTextEnd - RunnerTextPos) + 1;
 					while(--CharsLeft > 0)
 					{
-						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\u0001\u0002\u0001{|d"))
+						if(!RegexRunner.CharInClass(text[RunnerTextPos++],"\u0001\u0002\u0001{|d"))
 						{
 							RunnerTextPos--;
 							break;
@@ -85,57 +84,57 @@ internal class STX_IMAGERunner17 : RegexRunner
 					Step=CaptureLink;
 					break;
 				case CaptureLink:
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(1,CaptureIndex,RunnerTextPos);
+					Capture(1,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=4;
-					runner.CheckTimeout();
+					CheckTimeout();
 					Step=TrailingSpace;
 					break;
 				case IconOpen:
-					runner.CheckTimeout();
-					if((RunnerTextPos >= RunnerTextEnd) || (StringVin[RunnerTextPos++] != '{'))
+					CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (text[RunnerTextPos++] != '{'))
 					{
 						Step=Fail;
 						break;
 					}
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
+					CheckTimeout();
 					Backtrack[--TrackPosition]=RunnerTextPos;
 					Backtrack[--TrackPosition]=5;
-					runner.CheckTimeout();
-					if((RunnerTextEnd - RunnerTextPos) < 2 || StringVin[RunnerTextPos] != 180 || StringVin[RunnerTextPos + 1] != ';')
+					CheckTimeout();
+					if((RunnerTextEnd - RunnerTextPos) < 2 || text[RunnerTextPos] != 180 || text[RunnerTextPos + 1] != ';')
 					{
 						Step=Fail;
 						break;
 					}
 					RunnerTextPos += 2;
-					runner.CheckTimeout();
+					CheckTimeout();
 					Step=CaptureIcon;
 					break;
 				case IconClose:
-					runner.CheckTimeout();
+					CheckTimeout();
 					Backtrack[--TrackPosition]=RunnerTextPos;
 					Backtrack[--TrackPosition]=6;
-					runner.CheckTimeout();
-					if((RunnerTextEnd - RunnerTextPos) < 2 || StringVin[RunnerTextPos] != 180 || StringVin[RunnerTextPos + 1] != '}')
+					CheckTimeout();
+					if((RunnerTextEnd - RunnerTextPos) < 2 || text[RunnerTextPos] != 180 || text[RunnerTextPos + 1] != '}')
 					{
 						Step=Fail;
 						break;
 					}
 					RunnerTextPos += 2;
-					runner.CheckTimeout();
+					CheckTimeout();
 					Step=CaptureIcon;
 					break;
 				case IconText:
-					runner.CheckTimeout();
+					CheckTimeout();
 					CharsLeft=(CharPos=RunnerTextEnd - RunnerTextPos) + 1;
 					while(--CharsLeft > 0)
 					{
-						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\u0001\u0004\0;<}~"))
+						if(!RegexRunner.CharInClass(text[RunnerTextPos++],"\u0001\u0004\0;<}~"))
 						{
 							RunnerTextPos--;
 							break;
@@ -150,33 +149,33 @@ internal class STX_IMAGERunner17 : RegexRunner
 					Step=CaptureIcon;
 					break;
 				case CaptureIcon:
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(2,CaptureIndex,RunnerTextPos);
+					Capture(2,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=4;
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=-1;
 					BackState[--StatePos]=0;
 					Backtrack[--TrackPosition]=8;
-					runner.CheckTimeout();
+					CheckTimeout();
 					Step=HeightLoop;
 					break;
 				case HeightBody:
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
-					if((RunnerTextPos >= RunnerTextEnd) || (StringVin[RunnerTextPos++] != ';'))
+					CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (text[RunnerTextPos++] != ';'))
 					{
 						Step=Fail;
 						break;
 					}
-					runner.CheckTimeout();
+					CheckTimeout();
 					CharsLeft=(CharPos=RunnerTextEnd - RunnerTextPos) + 1;
 					while(--CharsLeft > 0)
 					{
-						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\u0001\u0004\0;<}~"))
+						if(!RegexRunner.CharInClass(text[RunnerTextPos++],"\u0001\u0004\0;<}~"))
 						{
 							RunnerTextPos--;
 							break;
@@ -191,15 +190,15 @@ internal class STX_IMAGERunner17 : RegexRunner
 					Step=CaptureHeight;
 					break;
 				case CaptureHeight:
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(3,CaptureIndex,RunnerTextPos);
+					Capture(3,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=4;
 					Step=HeightLoop;
 					break;
 				case HeightLoop:
-					runner.CheckTimeout();
+					CheckTimeout();
 					LoopCount=BackState[StatePos++];
 					LoopStart=BackState[StatePos++];
 					Backtrack[--TrackPosition]=LoopStart;
@@ -222,28 +221,28 @@ internal class STX_IMAGERunner17 : RegexRunner
 					Step=AlignStart;
 					break;
 				case AlignStart:
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=-1;
 					BackState[--StatePos]=0;
 					Backtrack[--TrackPosition]=8;
-					runner.CheckTimeout();
+					CheckTimeout();
 					Step=AlignLoop;
 					break;
 				case AlignBody:
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
-					if((RunnerTextPos >= RunnerTextEnd) || (StringVin[RunnerTextPos++] != ';'))
+					CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (text[RunnerTextPos++] != ';'))
 					{
 						Step=Fail;
 						break;
 					}
-					runner.CheckTimeout();
+					CheckTimeout();
 					CharsLeft=(CharPos=RunnerTextEnd - RunnerTextPos) + 1;
 					while(--CharsLeft > 0)
 					{
-						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\u0001\u0004\0;<}~"))
+						if(!RegexRunner.CharInClass(text[RunnerTextPos++],"\u0001\u0004\0;<}~"))
 						{
 							RunnerTextPos--;
 							break;
@@ -258,15 +257,15 @@ internal class STX_IMAGERunner17 : RegexRunner
 					Step=CaptureAlign;
 					break;
 				case CaptureAlign:
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(4,CaptureIndex,RunnerTextPos);
+					Capture(4,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=4;
 					Step=AlignLoop;
 					break;
 				case AlignLoop:
-					runner.CheckTimeout();
+					CheckTimeout();
 					LoopCount=BackState[StatePos++];
 					LoopStart=BackState[StatePos++];
 					Backtrack[--TrackPosition]=LoopStart;
@@ -289,28 +288,28 @@ internal class STX_IMAGERunner17 : RegexRunner
 					Step=WidthStart;
 					break;
 				case WidthStart:
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=-1;
 					BackState[--StatePos]=0;
 					Backtrack[--TrackPosition]=8;
-					runner.CheckTimeout();
+					CheckTimeout();
 					Step=WidthLoop;
 					break;
 				case WidthBody:
-					runner.CheckTimeout();
+					CheckTimeout();
 					BackState[--StatePos]=RunnerTextPos;
 					Backtrack[--TrackPosition]=1;
-					runner.CheckTimeout();
-					if((RunnerTextPos >= RunnerTextEnd) || (StringVin[RunnerTextPos++] != ';'))
+					CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (text[RunnerTextPos++] != ';'))
 					{
 						Step=Fail;
 						break;
 					}
-					runner.CheckTimeout();
+					CheckTimeout();
 					CharsLeft=(CharPos=RunnerTextEnd - RunnerTextPos) + 1;
 					while(--CharsLeft > 0)
 					{
-						if(!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\u0001\u0004\0;<}~"))
+						if(!RegexRunner.CharInClass(text[RunnerTextPos++],"\u0001\u0004\0;<}~"))
 						{
 							RunnerTextPos--;
 							break;
@@ -325,15 +324,15 @@ internal class STX_IMAGERunner17 : RegexRunner
 					Step=CaptureWidth;
 					break;
 				case CaptureWidth:
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(5,CaptureIndex,RunnerTextPos);
+					Capture(5,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=4;
 					Step=WidthLoop;
 					break;
 				case WidthLoop:
-					runner.CheckTimeout();
+					CheckTimeout();
 					LoopCount=BackState[StatePos++];
 					LoopStart=BackState[StatePos++];
 					Backtrack[--TrackPosition]=LoopStart;
@@ -356,7 +355,7 @@ internal class STX_IMAGERunner17 : RegexRunner
 					Step=ClosingBrace;
 					break;
 				case ClosingBrace:
-					runner.CheckTimeout();
+					CheckTimeout();
 					CharPos=RunnerTextEnd - RunnerTextPos;
 					if(CharPos >= 1)
 					{
@@ -365,7 +364,7 @@ internal class STX_IMAGERunner17 : RegexRunner
 					CharsLeft=CharPos + 1;
 					while(--CharsLeft > 0)
 					{
-						if(StringVin[RunnerTextPos++] != '}')
+						if(text[RunnerTextPos++] != '}')
 						{
 							RunnerTextPos--;
 							break;
@@ -380,27 +379,27 @@ internal class STX_IMAGERunner17 : RegexRunner
 					Step=TrailingSpace;
 					break;
 				case TrailingSpace:
-					runner.CheckTimeout();
-					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(StringVin[RunnerTextPos++],"\0\0\u0001d")))
+					CheckTimeout();
+					if((RunnerTextPos >= RunnerTextEnd) || (!RegexRunner.CharInClass(text[RunnerTextPos++],"\0\0\u0001d")))
 					{
 						Step=Fail;
 						break;
 					}
-					runner.CheckTimeout();
+					CheckTimeout();
 					CaptureIndex=BackState[StatePos++];
-					runner.Capture(0,CaptureIndex,RunnerTextPos);
+					Capture(0,CaptureIndex,RunnerTextPos);
 					Backtrack[--TrackPosition]=CaptureIndex;
 					Backtrack[--TrackPosition]=4;
 					Step=Done;
 					break;
 				case Done:
-					runner.CheckTimeout();
+					CheckTimeout();
 					runtextpos=RunnerTextPos;
 					return;
 				default:
 					runtrackpos=TrackPosition;
 					runstackpos=StatePos;
-					runner.EnsureStorage();
+					EnsureStorage();
 					TrackPosition=runtrackpos;
 					StatePos=runstackpos;
 					Backtrack=runtrack;
@@ -408,16 +407,16 @@ internal class STX_IMAGERunner17 : RegexRunner
 					switch(Backtrack[TrackPosition++])
 					{
 						case 1:
-							runner.CheckTimeout();
+							CheckTimeout();
 							StatePos++;
 							break;
 						case 2:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							Step=IconOpen;
 							break;
 						case 3:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							CharsLeft=Backtrack[TrackPosition++];
 							if(CharsLeft > 0)
@@ -429,22 +428,22 @@ internal class STX_IMAGERunner17 : RegexRunner
 							Step=CaptureLink;
 							break;
 						case 4:
-							runner.CheckTimeout();
+							CheckTimeout();
 							BackState[--StatePos]=Backtrack[TrackPosition++];
-							runner.Uncapture();
+							Uncapture();
 							break;
 						case 5:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							Step=IconClose;
 							break;
 						case 6:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							Step=IconText;
 							break;
 						case 7:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							CharsLeft=Backtrack[TrackPosition++];
 							if(CharsLeft > 0)
@@ -456,11 +455,11 @@ internal class STX_IMAGERunner17 : RegexRunner
 							Step=CaptureIcon;
 							break;
 						case 8:
-							runner.CheckTimeout();
+							CheckTimeout();
 							StatePos += 2;
 							break;
 						case 9:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							CharsLeft=Backtrack[TrackPosition++];
 							if(CharsLeft > 0)
@@ -472,7 +471,7 @@ internal class STX_IMAGERunner17 : RegexRunner
 							Step=CaptureHeight;
 							break;
 						case 10:
-							runner.CheckTimeout();
+							CheckTimeout();
 							if((LoopCount=BackState[StatePos++] - 1) >= 0)
 							{
 								RunnerTextPos=BackState[StatePos++];
@@ -488,13 +487,13 @@ internal class STX_IMAGERunner17 : RegexRunner
 							Step=HeightBody;
 							break;
 						case 12:
-							runner.CheckTimeout();
+							CheckTimeout();
 							LoopCount=Backtrack[TrackPosition++];
 							BackState[--StatePos]=Backtrack[TrackPosition++];
 							BackState[--StatePos]=LoopCount;
 							break;
 						case 13:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							CharsLeft=Backtrack[TrackPosition++];
 							if(CharsLeft > 0)
@@ -506,7 +505,7 @@ internal class STX_IMAGERunner17 : RegexRunner
 							Step=CaptureAlign;
 							break;
 						case 14:
-							runner.CheckTimeout();
+							CheckTimeout();
 							if((LoopCount=BackState[StatePos++] - 1) >= 0)
 							{
 								RunnerTextPos=BackState[StatePos++];
@@ -522,7 +521,7 @@ internal class STX_IMAGERunner17 : RegexRunner
 							Step=AlignBody;
 							break;
 						case 16:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							CharsLeft=Backtrack[TrackPosition++];
 							if(CharsLeft > 0)
@@ -534,7 +533,7 @@ internal class STX_IMAGERunner17 : RegexRunner
 							Step=CaptureWidth;
 							break;
 						case 17:
-							runner.CheckTimeout();
+							CheckTimeout();
 							if((LoopCount=BackState[StatePos++] - 1) >= 0)
 							{
 								RunnerTextPos=BackState[StatePos++];
@@ -550,7 +549,7 @@ internal class STX_IMAGERunner17 : RegexRunner
 							Step=WidthBody;
 							break;
 						case 19:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							CharsLeft=Backtrack[TrackPosition++];
 							if(CharsLeft > 0)
@@ -562,7 +561,7 @@ internal class STX_IMAGERunner17 : RegexRunner
 							Step=TrailingSpace;
 							break;
 						default:
-							runner.CheckTimeout();
+							CheckTimeout();
 							RunnerTextPos=Backtrack[TrackPosition++];
 							Step=Done;
 							break;
@@ -574,29 +573,29 @@ internal class STX_IMAGERunner17 : RegexRunner
 
 	protected override bool FindFirstChar()
 	{
-		int StringOrginSize;
-		String StringVin=runtext;
+		int pos;
+		String text=runtext;
 		int RunnerTextEnd=runtextend;
-		StringOrginSize=runtextpos + 1;
-		while(StringOrginSize < RunnerTextEnd)
+		pos=runtextpos + 1;
+		while(pos < RunnerTextEnd)
 		{
-			char Current=StringVin[StringOrginSize];
+			char Current=text[pos];
 			if(Current == 'g')
 			{
-				if(StringVin[StringOrginSize - 1] == '{')
+				if(text[pos - 1] == '{')
 				{
-					runtextpos=StringOrginSize - 1;
+					runtextpos=pos - 1;
 					return true;
 				}
-				StringOrginSize+=1;
+				pos+=1;
 			}
 			else if(Current == '{')
 			{
-				StringOrginSize+=1;
+				pos+=1;
 			}
 			else
 			{
-				StringOrginSize+=2;
+				pos+=2;
 			}
 		}
 		runtextpos=RunnerTextEnd;
