@@ -265,10 +265,10 @@ namespace org.structs.root.Logging {
             InitializeReferences();
         }
         
-        public CSV(System.TimeSpan a) : 
+        public CSV(System.TimeSpan matchTimeout) : 
                 this() {
-            ValidateMatchTimeout(a);
-            this.internalMatchTimeout = a;
+            ValidateMatchTimeout(matchTimeout);
+            this.internalMatchTimeout = matchTimeout;
         }
     }
 
@@ -503,10 +503,10 @@ namespace org.structs.root.Logging {
             InitializeReferences();
         }
         
-        public CSV2(System.TimeSpan a) : 
+        public CSV2(System.TimeSpan matchTimeout) : 
                 this() {
-            ValidateMatchTimeout(a);
-            this.internalMatchTimeout = a;
+            ValidateMatchTimeout(matchTimeout);
+            this.internalMatchTimeout = matchTimeout;
         }
     }
 
@@ -1106,10 +1106,10 @@ namespace org.structs.root.Logging {
             InitializeReferences();
         }
         
-        public CSV3(System.TimeSpan a) : 
+        public CSV3(System.TimeSpan matchTimeout) : 
                 this() {
-            ValidateMatchTimeout(a);
-            this.internalMatchTimeout = a;
+            ValidateMatchTimeout(matchTimeout);
+            this.internalMatchTimeout = matchTimeout;
         }
     }
 }

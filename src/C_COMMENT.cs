@@ -91,10 +91,10 @@ namespace org.structs.root.Logging
             base.InitializeReferences();
         }
 
-        public C_COMMENT(System.TimeSpan alarm) : this()
+        public C_COMMENT(System.TimeSpan matchTimeout) : this()
         {
-            Regex.ValidateMatchTimeout(alarm);
-            this.internalMatchTimeout = alarm;
+            Regex.ValidateMatchTimeout(matchTimeout);
+            this.internalMatchTimeout = matchTimeout;
         }
     }
 }

@@ -74,10 +74,10 @@ namespace org.structs.root.Logging
             base.InitializeReferences();
         }
 
-        public C_COMMENT_LINE(System.TimeSpan alarm) : this()
+        public C_COMMENT_LINE(System.TimeSpan matchTimeout) : this()
         {
-            Regex.ValidateMatchTimeout(alarm);
-            this.internalMatchTimeout = alarm;
+            Regex.ValidateMatchTimeout(matchTimeout);
+            this.internalMatchTimeout = matchTimeout;
         }
     }
 }

@@ -125,10 +125,10 @@ namespace org.structs.root.Logging
             base.InitializeReferences();
         }
 
-        public ISBN(System.TimeSpan alarm) : this()
+        public ISBN(System.TimeSpan matchTimeout) : this()
         {
-            Regex.ValidateMatchTimeout(alarm);
-            this.internalMatchTimeout = alarm;
+            Regex.ValidateMatchTimeout(matchTimeout);
+            this.internalMatchTimeout = matchTimeout;
         }
     }
 }

@@ -40,27 +40,27 @@ namespace org.structs.root.Logging {
         protected override bool FindFirstChar()
         {
             string text = runtext;
-            int _pos = runtextpos + 1;
+            int pos = runtextpos + 1;
 
-            while (_pos < runtextend)
+            while (pos < runtextend)
             {
-                char ch = text[_pos];
+                char ch = text[pos];
                 if (ch == ':')
                 {
-                    if (text[_pos - 1] == '{')
+                    if (text[pos - 1] == '{')
                     {
-                        runtextpos = _pos - 1;
+                        runtextpos = pos - 1;
                         return true;
                     }
-                    _pos += 1;
+                    pos += 1;
                 }
                 else if (ch == '{')
                 {
-                    _pos += 1;
+                    pos += 1;
                 }
                 else
                 {
-                    _pos += 2/* skip past matched character(s)*/;
+                    pos += 2/* skip past matched character(s)*/;
                 }
             }
 
@@ -75,8 +75,8 @@ namespace org.structs.root.Logging {
 
         protected override void Go()
         {
-            var inputSpan = runtext;
-            int inputSpan_end = runtextend;
+            string text = runtext;
+            int textEnd = runtextend;
             int pos = runtextpos;
             int[] trackArray = runtrack;
             int trackPos = runtrackpos;
@@ -85,29 +85,29 @@ namespace org.structs.root.Logging {
             CheckTimeout();
 
             trackArray[--trackPos] = pos;
-            trackArray[--trackPos] = 0/* label*/;
+            trackArray[--trackPos] = 0;
 
             CheckTimeout();
             stackArray[--stackPos] = pos;
-            trackArray[--trackPos] = 1/* label*/;
+            trackArray[--trackPos] = 1;
 
             bool matchWhitespace = false;
             CheckTimeout();
-            if (2 <= inputSpan_end - pos &&
-                inputSpan[pos] == '{' &&
-                inputSpan[pos + 1] == ':')
+            if (2 <= textEnd - pos &&
+                text[pos] == '{' &&
+                text[pos + 1] == ':')
             {
                 pos += 2;
 
                 CheckTimeout();
-                if (pos < inputSpan_end && RegexRunner.CharInClass(inputSpan[pos++], "\u0001\0\u000B\u0009\0\uFFFE\uFFFC\uFFFB\uFFFD\uFFFF\uFFFA\uFFF7\uFFED\0"))
+                if (pos < textEnd && RegexRunner.CharInClass(text[pos++], "\u0001\0\u000B\u0009\0\uFFFE\uFFFC\uFFFB\uFFFD\uFFFF\uFFFA\uFFF7\uFFED\0"))
                 {
                     CheckTimeout();
-                    int available = inputSpan_end - pos;
+                    int available = textEnd - pos;
                     int remaining = available + 1;
                     while (--remaining > 0)
                     {
-                        char nextChar = inputSpan[pos++];
+                        char nextChar = text[pos++];
                         if (!RegexRunner.CharInClass(nextChar,
                                     "\0\0\u000A\0\u0002\u0004\u0005\u0003\u0001\u0006\u0009\u0013\0"))
                         {
@@ -121,7 +121,7 @@ namespace org.structs.root.Logging {
 // Remember how many characters the loop may give back.
                         trackArray[--trackPos] = available - remaining - 1;
                         trackArray[--trackPos] = pos - 1;
-                        trackArray[--trackPos] = 2/* label*/;
+                        trackArray[--trackPos] = 2;
                     }
 
                     matchWhitespace = true;
@@ -133,13 +133,13 @@ namespace org.structs.root.Logging {
                 if (matchWhitespace)
                 {
                     CheckTimeout();
-                    if (pos < inputSpan_end && RegexRunner.CharInClass(inputSpan[pos++], "\0\0\u0001d"))
+                    if (pos < textEnd && RegexRunner.CharInClass(text[pos++], "\0\0\u0001d"))
                     {
                         CheckTimeout();
                         int capturepos = stackArray[stackPos++];
                         Capture(0, capturepos, pos);
                         trackArray[--trackPos] = capturepos;
-                        trackArray[--trackPos] = 3/* label*/;
+                        trackArray[--trackPos] = 3;
                         break;
                     }
                     matchWhitespace = false;
@@ -167,7 +167,7 @@ namespace org.structs.root.Logging {
                         {
                             trackArray[--trackPos] = count - 1;
                             trackArray[--trackPos] = pos - 1;
-                            trackArray[--trackPos] = 2/* label*/;
+                            trackArray[--trackPos] = 2;
                         }
                         matchWhitespace = true;
                         break;

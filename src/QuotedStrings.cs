@@ -12,8 +12,8 @@ public STRING_ESCAPED()
 {
 }
 
-public STRING_ESCAPED(TimeSpan t)
-    : base(PatternText, PatternOptions, t)
+public STRING_ESCAPED(TimeSpan matchTimeout)
+    : base(PatternText, PatternOptions, matchTimeout)
 {
 }
 }
@@ -27,8 +27,8 @@ public CHAR_ESCAPED()
 {
 }
 
-public CHAR_ESCAPED(TimeSpan t)
-    : base(PatternText, PatternOptions, t)
+public CHAR_ESCAPED(TimeSpan matchTimeout)
+    : base(PatternText, PatternOptions, matchTimeout)
 {
 }
 }
@@ -42,8 +42,8 @@ public CHAR_DOUBLED()
 {
 }
 
-public CHAR_DOUBLED(TimeSpan t)
-    : base(PatternText, PatternOptions, t)
+public CHAR_DOUBLED(TimeSpan matchTimeout)
+    : base(PatternText, PatternOptions, matchTimeout)
 {
 }
 }
@@ -57,8 +57,8 @@ public STRING_DOUBLED()
 {
 }
 
-public STRING_DOUBLED(TimeSpan t)
-    : base(PatternText, PatternOptions, t)
+public STRING_DOUBLED(TimeSpan matchTimeout)
+    : base(PatternText, PatternOptions, matchTimeout)
 {
 }
 }

@@ -578,9 +578,9 @@ namespace org.structs.root.Logging
             string runtext = base.runtext;
             int runtextend = base.runtextend;
 
-            int runtextc = runtextend - runtextpos;
-            while ( runtextc > 0 ) {
-                if( runtext[runtextpos++] != '.'){runtextc--; continue;} runtextpos--;
+            int remaining = runtextend - runtextpos;
+            while ( remaining > 0 ) {
+                if( runtext[runtextpos++] != '.'){remaining--; continue;} runtextpos--;
 
                 base.runtextpos = runtextpos;
                 return true;

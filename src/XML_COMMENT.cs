@@ -85,10 +85,10 @@ namespace org.structs.root.Logging
             base.InitializeReferences();
         }
 
-        public XML_COMMENT(System.TimeSpan alarm) : this()
+        public XML_COMMENT(System.TimeSpan matchTimeout) : this()
         {
-            Regex.ValidateMatchTimeout(alarm);
-            this.internalMatchTimeout = alarm;
+            Regex.ValidateMatchTimeout(matchTimeout);
+            this.internalMatchTimeout = matchTimeout;
         }
     }
 }

@@ -588,10 +588,10 @@ namespace org.structs.root.Logging
             base.InitializeReferences();
         }
 
-        public XML_TAG(System.TimeSpan alarm) : this()
+        public XML_TAG(System.TimeSpan matchTimeout) : this()
         {
-            Regex.ValidateMatchTimeout(alarm);
-            this.internalMatchTimeout = alarm;
+            Regex.ValidateMatchTimeout(matchTimeout);
+            this.internalMatchTimeout = matchTimeout;
         }
     }
 }
