@@ -126,6 +126,13 @@ namespace RegexLib.Tests
         }
 
         [Fact]
+        public void Rule_before_a_comment_line_comes_back_at_once()
+        {
+            Assert.Equal(new[] { "h1, h2 { font-weight: bold; }" },
+                new CSS(TimeSpan.FromSeconds(2)).Matches("h1, h2 { font-weight: bold; }\r\n/* end of the main stylesheet */").Select(m => m.Value));
+        }
+
+        [Fact]
         public void Image_tag_captures_its_parts()
         {
             Match m = new XTX_IMAGE().Match("{g{'icon';12;v}} ");
