@@ -34,7 +34,7 @@ public CHAR_ESCAPED(TimeSpan matchTimeout)
 }
 
 public class CHAR_DOUBLED : Regex {
-private const string PatternText = "\'(\'{2})*([^\'\r\n]*)(\'{2})*([^\'\r\n]*)(\'{2})*\'";
+private const string PatternText = "\'([^\'\r\n]|\'{2})*\'";
 private const RegexOptions PatternOptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
 
 public CHAR_DOUBLED()
@@ -49,7 +49,7 @@ public CHAR_DOUBLED(TimeSpan matchTimeout)
 }
 
 public class STRING_DOUBLED : Regex {
-private const string PatternText = "\"(\"{2})*([^\"\r\n]*)(\"{2})*([^\"\r\n]*)(\"{2})*\"";
+private const string PatternText = "\"([^\"\r\n]|\"{2})*\"";
 private const RegexOptions PatternOptions = RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace;
 
 public STRING_DOUBLED()
